@@ -6,7 +6,6 @@ using System.Web;
 using System.Windows.Forms;
 using System.Web.Caching;
 using BLL;
-using Common;
 using Models;
 using System.IO.Compression;
 

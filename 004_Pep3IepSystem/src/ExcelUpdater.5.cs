@@ -2,7 +2,6 @@ using System;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using Models;
-using BLL.MaterialInfoBll;
 using BLL;
 
 namespace Pep3IepSystem

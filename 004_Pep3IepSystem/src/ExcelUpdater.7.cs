@@ -2,8 +2,6 @@ using System;
 using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 using BLL;
-using Models.Model;
-using Common;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Pep3IepSystem

@@ -15,7 +15,7 @@ namespace Pep3IepSystem
     /// Drives a hidden Excel instance through COM to fill the first worksheet of a template and
     /// export it as PDF. Each call starts its own Excel process and quits it.
     /// </summary>
-    public class ExcelUpdater
+    public partial class ExcelUpdater
     {
         /// <summary>
         /// Values are written to sheet 1 by A1-style address in list order, so a later entry for
@@ -38,7 +38,7 @@ namespace Pep3IepSystem
                 worksheet = workbook.Sheets[1]; 
                 foreach (var cellValue in cellValues)
                 {
-                    worksheet.Range[cellValue.address].Value = cellValue.value;
+                    worksheet.Range[cellValue.CellName].Value = cellValue.CellValue;
                 }
                 // Save writes the values back into the template file itself, so the next run opens
                 // the filled template.

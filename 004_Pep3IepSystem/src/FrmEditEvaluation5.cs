@@ -1,5 +1,4 @@
 using BLL;
-using Common;
 using Models;
 using System;
 using System.Collections.Generic;
