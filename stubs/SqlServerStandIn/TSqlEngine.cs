@@ -60,10 +60,29 @@ public sealed class TSqlEngine : IDisposable
         _db = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file, Pooling = false }.ToString());
         _db.Open();
         Exec("PRAGMA busy_timeout=30000");
+        LoadDecimalScales();
         _db.CreateFunction("DATEADD_DAY", (object days, object date) => date is null or DBNull || days is null or DBNull
             ? null : ParseDate(date.ToString()).AddDays(Convert.ToDouble(days, CultureInfo.InvariantCulture)).ToString(DateFormat, CultureInfo.InvariantCulture));
         _db.CreateFunction("SPLIT_JSON", (object text, object sep) => text is null or DBNull
             ? null : JsonSerializer.Serialize(text.ToString().Split(sep.ToString())));
+    }
+
+    // Microsoft.Data.Sqlite reports a declared type without its size, so the scale of each DECIMAL column is
+    // read from the schema, by column name.
+    private readonly Dictionary<string, byte> _decimalScales = new(StringComparer.OrdinalIgnoreCase);
+
+    private void LoadDecimalScales()
+    {
+        using var cmd = _db.CreateCommand();
+        cmd.CommandText = "SELECT p.name, p.type FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table'";
+        using var reader = cmd.ExecuteReader();
+        while (reader.Read())
+        {
+            string type = reader.GetString(1);
+            int comma = type.IndexOf(',');
+            if (comma > 0 && (type.StartsWith("DECIMAL", StringComparison.OrdinalIgnoreCase) || type.StartsWith("NUMERIC", StringComparison.OrdinalIgnoreCase)))
+                _decimalScales[reader.GetString(0)] = byte.Parse(type.Substring(comma + 1).TrimEnd(')', ' '), CultureInfo.InvariantCulture);
+        }
     }
 
     /// <summary>Creates the database from the project's scripts when the file is new.</summary>
@@ -598,7 +617,7 @@ public sealed class TSqlEngine : IDisposable
                 reader.GetValues(row);
                 rs.Rows.Add(row);
             }
-            for (int i = 0; i < rs.Columns.Count; i++) TypeColumn(rs, i, declared[i]);
+            for (int i = 0; i < rs.Columns.Count; i++) TypeColumn(rs, i, declared[i], _decimalScales);
             return rs;
         }
         catch (SqliteException ex) { throw Map(ex, sql); }
@@ -612,16 +631,15 @@ public sealed class TSqlEngine : IDisposable
     }
 
     /// <summary>Chooses the SQL Server type of a column and converts its values to the matching .NET type.</summary>
-    private static void TypeColumn(ResultSet rs, int i, string declared)
+    private static void TypeColumn(ResultSet rs, int i, string declared, Dictionary<string, byte> scales)
     {
         var col = rs.Columns[i];
         var values = rs.Rows.Select(r => r[i]).Where(v => v is not DBNull).ToList();
         string type;
-        if (declared != null && declared.StartsWith("DECIMAL") || declared != null && declared.StartsWith("NUMERIC"))
+        if (declared is "DECIMAL" or "NUMERIC")
         {
             type = "DECIMAL";
-            int comma = declared.IndexOf(',');
-            col.Scale = comma > 0 ? byte.Parse(declared.Substring(comma + 1).TrimEnd(')', ' ')) : (byte)0;
+            col.Scale = scales.TryGetValue(col.Name, out byte scale) ? scale : (byte)4;
         }
         else if (declared == "BIT") type = "BIT";
         else if (declared is "DATETIME" or "DATE" or "DATETIME2") type = "DATETIME";
