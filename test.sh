@@ -10,5 +10,7 @@ pids=()
 trap 'kill "${pids[@]}" 2>/dev/null || true' EXIT
 dotnet stubs/SqlServerStandIn/bin/Debug/net10.0/SqlServerStandIn.dll --port 14331 --data "$run/Pep3IepTest.db" >"$run/sql.log" 2>&1 &
 pids+=($!)
-for _ in $(seq 1 60); do grep -q listening "$run/sql.log" && break; sleep 0.5; done
+dotnet stubs/AiProviderStandIn/bin/Debug/net10.0/AiProviderStandIn.dll --port 18080 >"$run/ai.log" 2>&1 &
+pids+=($!)
+for _ in $(seq 1 60); do grep -q listening "$run/sql.log" && grep -q listening "$run/ai.log" && break; sleep 0.5; done
 dotnet test tests/Pep3IepSystem.Tests.csproj --no-build -nologo "$@"
