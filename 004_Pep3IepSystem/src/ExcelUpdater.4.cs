@@ -74,7 +74,18 @@ namespace Pep3IepSystem
             {
                 try
                 {
-                    var type = Type.GetTypeFromProgID(progId, false);
+                    Type type;
+                    dynamic created = null;
+                    try
+                    {
+                        type = Type.GetTypeFromProgID(progId, false);
+                    }
+                    catch (NotImplementedException)
+                    {
+                        // Mono has no ProgId activation; CreateObject makes the class that carries this [ProgId].
+                        created = Microsoft.VisualBasic.Interaction.CreateObject(progId);
+                        type = created.GetType();
+                    }
                     if (type == null)
                     {
                         progIds.Add($"{progId}: 未注册");
@@ -84,7 +95,7 @@ namespace Pep3IepSystem
                     // This is set before the instance starts, so an engine that is registered but
                     // fails to start still counts as registered.
                     hasAnyRegistered = true;
-                    dynamic candidate = Activator.CreateInstance(type);
+                    dynamic candidate = created ?? Activator.CreateInstance(type);
                     candidate.Visible = false;
                     candidate.ScreenUpdating = false;
                     candidate.DisplayAlerts = false;
