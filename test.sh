@@ -13,4 +13,4 @@ pids+=($!)
 dotnet stubs/AiProviderStandIn/bin/Debug/net10.0/AiProviderStandIn.dll --port 18080 >"$run/ai.log" 2>&1 &
 pids+=($!)
 for _ in $(seq 1 60); do grep -q listening "$run/sql.log" && grep -q listening "$run/ai.log" && break; sleep 0.5; done
-dotnet test tests/Pep3IepSystem.Tests.csproj --no-build -nologo "$@"
+xvfb-run -a -s "-screen 0 1280x900x24" dotnet test tests/Pep3IepSystem.Tests.csproj --no-build -nologo "$@"
