@@ -22,10 +22,11 @@ namespace Pep3IepSystem.Tests
                         .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box) as string)
                         .FirstOrDefault(v => !string.IsNullOrEmpty(v) && v != box.Text);
                     messages.Add(text ?? box.Text);
-                    var button = Controls(box).OfType<Button>().FirstOrDefault(b => b.DialogResult == answer)
-                                 ?? Controls(box).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK);
-                    if (button != null) box.DialogResult = button.DialogResult;
-                    box.Close();
+                    var buttons = Controls(box).OfType<Button>().ToList();
+                    var button = buttons.FirstOrDefault(b => b.DialogResult == answer || b.Text.Replace("&", "") == answer.ToString())
+                                 ?? buttons.FirstOrDefault();
+                    if (button != null) button.PerformClick();
+                    else box.Close();
                 }
             };
             timer.Start();
