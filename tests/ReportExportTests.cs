@@ -67,6 +67,7 @@ namespace Pep3IepSystem.Tests
             Assert.Contains(lines, l => l.Contains("小周"));
             Assert.Contains(lines, l => l.Contains("P-01-001") && l.Contains(" 2 ") && l.Contains("独立打开"));
             Assert.Contains(lines, l => l.Contains("P-01-002") && l.Contains(" 1"));
+            Directory.Delete(folder, true);
         }
 
         [Fact]
@@ -96,6 +97,7 @@ namespace Pep3IepSystem.Tests
             string text = PdfText(pdf);
             Assert.Contains("小李", text);
             Assert.Contains("指认三种颜色", text);
+            File.Delete(pdf);
 
             string message = renderer.ExportPdf(result, request, Path.Combine(Path.GetTempPath(), "no-such-folder-" + Guid.NewGuid().ToString("N"), "x.pdf"));
             Assert.Equal("wkhtmltopdf执行完毕但未生成PDF文件，请检查输出路径。", message);
