@@ -33,7 +33,7 @@ namespace Pep3IepSystem
             Controls.Add(new Label { Left = 20, Top = 50, Width = 380, Text = "版本 " + assembly.GetName().Version, Name = "lblVersion" });
             Controls.Add(new Label { Left = 20, Top = 80, Width = 380, Text = Attribute<AssemblyCopyrightAttribute>()?.Copyright ?? "", Name = "lblCopyright" });
             Controls.Add(new Label { Left = 20, Top = 110, Width = 380, Height = 60, Text = Attribute<AssemblyDescriptionAttribute>()?.Description ?? "", Name = "lblDescription" });
-            var btnOk = new Button { Left = 310, Top = 185, Width = 90, Text = "确定", DialogResult = DialogResult.OK };
+            var btnOk = new Button { Left = 310, Top = 185, Width = 90, Height = 30, Text = "确定", DialogResult = DialogResult.OK };
             Controls.Add(btnOk);
             AcceptButton = btnOk;
         }

@@ -66,7 +66,7 @@ namespace Pep3IepSystem
             var top = new Panel { Dock = DockStyle.Top, Height = 80 };
             top.Controls.Add(new Label { Left = 10, Top = 14, Width = 70, Text = "儿童姓名：" });
             txtSearch = new TextBox { Left = 85, Top = 10, Width = 150, Name = "txtSearch" };
-            var btnSearch = new Button { Left = 245, Top = 8, Width = 70, Text = "查询", Name = "btnSearch" };
+            var btnSearch = new Button { Left = 245, Top = 8, Width = 70, Height = 30, Text = "查询", Name = "btnSearch" };
             btnSearch.Click += (s, e) => LoadData();
             lblAIBalance = new Label { Left = 780, Top = 14, Width = 300, Text = "AI余额：-", Name = "lblAIBalance" };
             top.Controls.Add(txtSearch);
@@ -85,7 +85,7 @@ namespace Pep3IepSystem
             for (int i = 0; i < actions.Length; i++)
             {
                 var a = actions[i];
-                var button = new Button { Left = 10 + i * 110, Top = 45, Width = 100, Text = a.text, Name = a.name, Enabled = Can(a.right) };
+                var button = new Button { Left = 10 + i * 110, Top = 45, Width = 100, Height = 30, Text = a.text, Name = a.name, Enabled = Can(a.right) };
                 button.Click += (s, e) => a.action();
                 top.Controls.Add(button);
             }
@@ -109,9 +109,9 @@ namespace Pep3IepSystem
             txtEvaluatorsName = (TextBox)Field("评估师：", new TextBox { Name = "txtEvaluatorsName" });
             txtDemo = (TextBox)Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtDemo" });
             y += 30;
-            var btnNew = new Button { Left = 10, Top = y, Width = 90, Text = "新增评估", Name = "btnNew", Enabled = Can(RightNew) };
-            var btnSave = new Button { Left = 110, Top = y, Width = 90, Text = "保存修改", Name = "btnSave", Enabled = Can(RightEdit) };
-            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Text = "删除", Name = "btnDelete", Enabled = Can(RightDelete) };
+            var btnNew = new Button { Left = 10, Top = y, Width = 90, Height = 30, Text = "新增评估", Name = "btnNew", Enabled = Can(RightNew) };
+            var btnSave = new Button { Left = 110, Top = y, Width = 90, Height = 30, Text = "保存修改", Name = "btnSave", Enabled = Can(RightEdit) };
+            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Height = 30, Text = "删除", Name = "btnDelete", Enabled = Can(RightDelete) };
             btnNew.Click += (s, e) => AddAssessment();
             btnSave.Click += (s, e) => SaveAssessment();
             btnDelete.Click += (s, e) => DeleteAssessment();
@@ -329,8 +329,8 @@ namespace Pep3IepSystem
                 top.Controls.Add(nudMonths);
                 var clbGoals = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, Name = "clbGoals" };
                 var bottom = new Panel { Dock = DockStyle.Bottom, Height = 45 };
-                var btnOk = new Button { Left = 510, Top = 8, Width = 90, Text = "保存", Name = "btnSaveGoals" };
-                var btnCancel = new Button { Left = 610, Top = 8, Width = 90, Text = "取消", DialogResult = DialogResult.Cancel };
+                var btnOk = new Button { Left = 510, Top = 8, Width = 90, Height = 30, Text = "保存", Name = "btnSaveGoals" };
+                var btnCancel = new Button { Left = 610, Top = 8, Width = 90, Height = 30, Text = "取消", DialogResult = DialogResult.Cancel };
                 bottom.Controls.Add(btnOk);
                 bottom.Controls.Add(btnCancel);
                 dialog.Controls.Add(clbGoals);

@@ -68,9 +68,9 @@ namespace Pep3IepSystem
             y += 25;
             txtRemarks = (TextBox)Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtRemarks" });
             y += 30;
-            var btnNew = new Button { Left = 10, Top = y, Width = 90, Text = "新增", Name = "btnNew" };
-            var btnSave = new Button { Left = 110, Top = y, Width = 90, Text = "保存", Name = "btnSave" };
-            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Text = "删除", Name = "btnDelete" };
+            var btnNew = new Button { Left = 10, Top = y, Width = 90, Height = 30, Text = "新增", Name = "btnNew" };
+            var btnSave = new Button { Left = 110, Top = y, Width = 90, Height = 30, Text = "保存", Name = "btnSave" };
+            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Height = 30, Text = "删除", Name = "btnDelete" };
             btnNew.Click += (s, e) => ClearFields();
             btnSave.Click += (s, e) => Save();
             btnDelete.Click += (s, e) => Delete();

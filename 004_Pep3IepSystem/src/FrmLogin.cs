@@ -40,8 +40,8 @@ namespace Pep3IepSystem
             txtLoginName = new TextBox { Left = 105, Top = 25, Width = 200, Name = "txtLoginName" };
             Controls.Add(new Label { Left = 30, Top = 68, Width = 70, Text = "密  码：" });
             txtPassWord = new TextBox { Left = 105, Top = 65, Width = 200, UseSystemPasswordChar = true, Name = "txtPassWord" };
-            btnLogin = new Button { Left = 105, Top = 115, Width = 90, Text = "登录", Name = "btnLogin" };
-            btnCancel = new Button { Left = 215, Top = 115, Width = 90, Text = "取消", DialogResult = DialogResult.Cancel };
+            btnLogin = new Button { Left = 105, Top = 115, Width = 90, Height = 30, Text = "登录", Name = "btnLogin" };
+            btnCancel = new Button { Left = 215, Top = 115, Width = 90, Height = 30, Text = "取消", DialogResult = DialogResult.Cancel };
             btnLogin.Click += (s, e) => Login();
 
             Controls.Add(txtLoginName);

@@ -32,8 +32,8 @@ namespace Pep3IepSystem
             txtNewPwd = new TextBox { Left = 115, Top = 60, Width = 200, UseSystemPasswordChar = true, Name = "txtNewPwd" };
             Controls.Add(new Label { Left = 20, Top = 103, Width = 90, Text = "确认新密码：" });
             txtConfirmPwd = new TextBox { Left = 115, Top = 100, Width = 200, UseSystemPasswordChar = true, Name = "txtConfirmPwd" };
-            var btnOk = new Button { Left = 115, Top = 150, Width = 90, Text = "确定", Name = "btnOk" };
-            var btnCancel = new Button { Left = 225, Top = 150, Width = 90, Text = "取消", DialogResult = DialogResult.Cancel };
+            var btnOk = new Button { Left = 115, Top = 150, Width = 90, Height = 30, Text = "确定", Name = "btnOk" };
+            var btnCancel = new Button { Left = 225, Top = 150, Width = 90, Height = 30, Text = "取消", DialogResult = DialogResult.Cancel };
             btnOk.Click += (s, e) => Save();
 
             Controls.Add(txtOldPwd);

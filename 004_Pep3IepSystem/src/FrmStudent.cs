@@ -45,7 +45,7 @@ namespace Pep3IepSystem
             var top = new Panel { Dock = DockStyle.Top, Height = 45 };
             top.Controls.Add(new Label { Left = 10, Top = 14, Width = 70, Text = "儿童姓名：" });
             txtSearch = new TextBox { Left = 85, Top = 10, Width = 160, Name = "txtSearch" };
-            var btnSearch = new Button { Left = 255, Top = 8, Width = 80, Text = "查询", Name = "btnSearch" };
+            var btnSearch = new Button { Left = 255, Top = 8, Width = 80, Height = 30, Text = "查询", Name = "btnSearch" };
             btnSearch.Click += (s, e) => LoadData();
             top.Controls.Add(txtSearch);
             top.Controls.Add(btnSearch);
@@ -74,9 +74,9 @@ namespace Pep3IepSystem
             cboStatus.Items.AddRange(new object[] { "开启", "关闭" });
             txtRemarks = (TextBox)Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtRemarks" });
             y += 30;
-            var btnNew = new Button { Left = 10, Top = y, Width = 90, Text = "新增", Name = "btnNew" };
-            var btnSave = new Button { Left = 110, Top = y, Width = 90, Text = "保存", Name = "btnSave" };
-            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Text = "删除", Name = "btnDelete" };
+            var btnNew = new Button { Left = 10, Top = y, Width = 90, Height = 30, Text = "新增", Name = "btnNew" };
+            var btnSave = new Button { Left = 110, Top = y, Width = 90, Height = 30, Text = "保存", Name = "btnSave" };
+            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Height = 30, Text = "删除", Name = "btnDelete" };
             btnNew.Click += (s, e) => ClearFields();
             btnSave.Click += (s, e) => Save();
             btnDelete.Click += (s, e) => Delete();

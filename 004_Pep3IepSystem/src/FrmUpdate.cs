@@ -29,8 +29,8 @@ namespace Pep3IepSystem
 
             Controls.Add(new Label { Left = 20, Top = 20, Width = 420, Text = "新版本下载地址：" });
             txtDownPath = new TextBox { Left = 20, Top = 45, Width = 420, ReadOnly = true, Text = _downPath, Name = "txtDownPath" };
-            var btnOpen = new Button { Left = 240, Top = 100, Width = 100, Text = "打开下载地址" };
-            var btnClose = new Button { Left = 350, Top = 100, Width = 90, Text = "关闭", DialogResult = DialogResult.Cancel };
+            var btnOpen = new Button { Left = 240, Top = 100, Width = 100, Height = 30, Text = "打开下载地址" };
+            var btnClose = new Button { Left = 350, Top = 100, Width = 90, Height = 30, Text = "关闭", DialogResult = DialogResult.Cancel };
             btnOpen.Click += (s, e) => OpenDownPath();
 
             Controls.Add(txtDownPath);
