@@ -56,16 +56,7 @@ namespace DAL
         /// </summary>
         public static int Update(string sql, params SqlParameter[] parameters)
         {
-            using (SqlConnection conn = new SqlConnection(ConnString))
-            {
-                conn.Open();
-                using (SqlCommand cmd = CreateCommand(conn, sql, parameters))
-                {
-                    int count = cmd.ExecuteNonQuery();
-                    cmd.Parameters.Clear();
-                    return count;
-                }
-            }
+            return Execute(sql, parameters, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -73,12 +64,17 @@ namespace DAL
         /// </summary>
         public static object GetSingleResult(string sql, params SqlParameter[] parameters)
         {
+            return Execute(sql, parameters, cmd => cmd.ExecuteScalar());
+        }
+
+        private static T Execute<T>(string sql, SqlParameter[] parameters, Func<SqlCommand, T> run)
+        {
             using (SqlConnection conn = new SqlConnection(ConnString))
             {
                 conn.Open();
                 using (SqlCommand cmd = CreateCommand(conn, sql, parameters))
                 {
-                    object result = cmd.ExecuteScalar();
+                    T result = run(cmd);
                     cmd.Parameters.Clear();
                     return result;
                 }

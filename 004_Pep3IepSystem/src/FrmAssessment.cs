@@ -90,47 +90,19 @@ namespace Pep3IepSystem
                 top.Controls.Add(button);
             }
 
-            var edit = new Panel { Dock = DockStyle.Right, Width = 320 };
-            int y = 10;
-            Control Field(string caption, Control control)
-            {
-                edit.Controls.Add(new Label { Left = 10, Top = y + 3, Width = 80, Text = caption });
-                control.Left = 95;
-                control.Top = y;
-                control.Width = 210;
-                edit.Controls.Add(control);
-                y += 35;
-                return control;
-            }
-            cboStudent = (ComboBox)Field("儿童：", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "StudentName", ValueMember = "StudentId", Name = "cboStudent" });
-            dtpAssessmentDate = (DateTimePicker)Field("评估日期：", new DateTimePicker { Format = DateTimePickerFormat.Short, Name = "dtpAssessmentDate" });
-            cboEvaluationType = (ComboBox)Field("评估类型：", new ComboBox { Name = "cboEvaluationType" });
+            var edit = new EditPanel(320);
+            cboStudent = edit.Field("儿童：", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "StudentName", ValueMember = "StudentId", Name = "cboStudent" });
+            dtpAssessmentDate = edit.Field("评估日期：", new DateTimePicker { Format = DateTimePickerFormat.Short, Name = "dtpAssessmentDate" });
+            cboEvaluationType = edit.Field("评估类型：", new ComboBox { Name = "cboEvaluationType" });
             cboEvaluationType.Items.AddRange(new object[] { "初评", "复评" });
-            txtEvaluatorsName = (TextBox)Field("评估师：", new TextBox { Name = "txtEvaluatorsName" });
-            txtDemo = (TextBox)Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtDemo" });
-            y += 30;
-            var btnNew = new Button { Left = 10, Top = y, Width = 90, Height = 30, Text = "新增评估", Name = "btnNew", Enabled = Can(RightNew) };
-            var btnSave = new Button { Left = 110, Top = y, Width = 90, Height = 30, Text = "保存修改", Name = "btnSave", Enabled = Can(RightEdit) };
-            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Height = 30, Text = "删除", Name = "btnDelete", Enabled = Can(RightDelete) };
-            btnNew.Click += (s, e) => AddAssessment();
-            btnSave.Click += (s, e) => SaveAssessment();
-            btnDelete.Click += (s, e) => DeleteAssessment();
-            edit.Controls.Add(btnNew);
-            edit.Controls.Add(btnSave);
-            edit.Controls.Add(btnDelete);
+            txtEvaluatorsName = edit.Field("评估师：", new TextBox { Name = "txtEvaluatorsName" });
+            txtDemo = edit.Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtDemo" });
+            edit.Buttons(
+                EditPanel.Button("新增评估", "btnNew", AddAssessment, Can(RightNew)),
+                EditPanel.Button("保存修改", "btnSave", SaveAssessment, Can(RightEdit)),
+                EditPanel.Button("删除", "btnDelete", DeleteAssessment, Can(RightDelete)));
 
-            dgvAssessments = new DataGridView
-            {
-                Dock = DockStyle.Fill,
-                ReadOnly = true,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AutoGenerateColumns = true,
-                MultiSelect = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                Name = "dgvAssessments"
-            };
-            dgvAssessments.SelectionChanged += (s, e) => ShowSelected();
+            dgvAssessments = EditPanel.ListGrid("dgvAssessments", ShowSelected);
 
             Controls.Add(dgvAssessments);
             Controls.Add(edit);

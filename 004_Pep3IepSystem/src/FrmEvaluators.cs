@@ -44,52 +44,25 @@ namespace Pep3IepSystem
             Text = "评估师管理";
             ClientSize = new System.Drawing.Size(980, 600);
 
-            var edit = new Panel { Dock = DockStyle.Right, Width = 330 };
-            int y = 10;
-            Control Field(string caption, Control control)
-            {
-                edit.Controls.Add(new Label { Left = 10, Top = y + 3, Width = 80, Text = caption });
-                control.Left = 95;
-                control.Top = y;
-                control.Width = 220;
-                edit.Controls.Add(control);
-                y += 35;
-                return control;
-            }
-            txtLoginName = (TextBox)Field("登录名：", new TextBox { Name = "txtLoginName" });
-            txtPassWord = (TextBox)Field("密码：", new TextBox { UseSystemPasswordChar = true, Name = "txtPassWord" });
-            txtName = (TextBox)Field("姓名：", new TextBox { Name = "txtName" });
+            var edit = new EditPanel(330);
+            txtLoginName = edit.Field("登录名：", new TextBox { Name = "txtLoginName" });
+            txtPassWord = edit.Field("密码：", new TextBox { UseSystemPasswordChar = true, Name = "txtPassWord" });
+            txtName = edit.Field("姓名：", new TextBox { Name = "txtName" });
+            int y = edit.NextTop;
             edit.Controls.Add(new Label { Left = 10, Top = y + 3, Width = 80, Text = "权限：" });
             ckbRights = Rights.Select((r, i) => new CheckBox { Left = 95 + (i % 3) * 75, Top = y + (i / 3) * 28, Width = 75, Text = r.name, Name = "ckbRight" + r.bit }).ToArray();
             edit.Controls.AddRange(ckbRights);
-            y += 65;
-            nudStatus = (NumericUpDown)Field("状态：", new NumericUpDown { Minimum = 0, Maximum = 5, Name = "nudStatus" });
-            edit.Controls.Add(new Label { Left = 95, Top = y - 8, Width = 220, Height = 30, Text = "0 禁用，1 本人数据，2 机构数据，5 机构管理员" });
-            y += 25;
-            txtRemarks = (TextBox)Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtRemarks" });
-            y += 30;
-            var btnNew = new Button { Left = 10, Top = y, Width = 90, Height = 30, Text = "新增", Name = "btnNew" };
-            var btnSave = new Button { Left = 110, Top = y, Width = 90, Height = 30, Text = "保存", Name = "btnSave" };
-            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Height = 30, Text = "删除", Name = "btnDelete" };
-            btnNew.Click += (s, e) => ClearFields();
-            btnSave.Click += (s, e) => Save();
-            btnDelete.Click += (s, e) => Delete();
-            edit.Controls.Add(btnNew);
-            edit.Controls.Add(btnSave);
-            edit.Controls.Add(btnDelete);
+            edit.Space(65);
+            nudStatus = edit.Field("状态：", new NumericUpDown { Minimum = 0, Maximum = 5, Name = "nudStatus" });
+            edit.Controls.Add(new Label { Left = 95, Top = edit.NextTop - 8, Width = 220, Height = 30, Text = "0 禁用，1 本人数据，2 机构数据，5 机构管理员" });
+            edit.Space(25);
+            txtRemarks = edit.Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtRemarks" });
+            edit.Buttons(
+                EditPanel.Button("新增", "btnNew", ClearFields),
+                EditPanel.Button("保存", "btnSave", Save),
+                EditPanel.Button("删除", "btnDelete", Delete));
 
-            dgvEvaluators = new DataGridView
-            {
-                Dock = DockStyle.Fill,
-                ReadOnly = true,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AutoGenerateColumns = true,
-                MultiSelect = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                Name = "dgvEvaluators"
-            };
-            dgvEvaluators.SelectionChanged += (s, e) => ShowSelected();
+            dgvEvaluators = EditPanel.ListGrid("dgvEvaluators", ShowSelected);
 
             Controls.Add(dgvEvaluators);
             Controls.Add(edit);

@@ -50,52 +50,24 @@ namespace Pep3IepSystem
             top.Controls.Add(txtSearch);
             top.Controls.Add(btnSearch);
 
-            var edit = new Panel { Dock = DockStyle.Right, Width = 320 };
-            int y = 10;
-            Control Field(string caption, Control control)
-            {
-                edit.Controls.Add(new Label { Left = 10, Top = y + 3, Width = 80, Text = caption });
-                control.Left = 95;
-                control.Top = y;
-                control.Width = 210;
-                edit.Controls.Add(control);
-                y += 35;
-                return control;
-            }
-            txtName = (TextBox)Field("姓名：", new TextBox { Name = "txtName" });
-            dtpBirthday = (DateTimePicker)Field("出生日期：", new DateTimePicker { Format = DateTimePickerFormat.Short, Name = "dtpBirthday" });
-            cboGender = (ComboBox)Field("性别：", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Name = "cboGender" });
+            var edit = new EditPanel(320);
+            txtName = edit.Field("姓名：", new TextBox { Name = "txtName" });
+            dtpBirthday = edit.Field("出生日期：", new DateTimePicker { Format = DateTimePickerFormat.Short, Name = "dtpBirthday" });
+            cboGender = edit.Field("性别：", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Name = "cboGender" });
             cboGender.Items.AddRange(new object[] { "男", "女" });
-            txtType = (TextBox)Field("儿童类型：", new TextBox { Name = "txtType" });
-            txtParent = (TextBox)Field("家长姓名：", new TextBox { Name = "txtParent" });
-            txtPhone = (TextBox)Field("联系电话：", new TextBox { Name = "txtPhone" });
-            txtAddress = (TextBox)Field("家庭地址：", new TextBox { Name = "txtAddress" });
-            cboStatus = (ComboBox)Field("状态：", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Name = "cboStatus" });
+            txtType = edit.Field("儿童类型：", new TextBox { Name = "txtType" });
+            txtParent = edit.Field("家长姓名：", new TextBox { Name = "txtParent" });
+            txtPhone = edit.Field("联系电话：", new TextBox { Name = "txtPhone" });
+            txtAddress = edit.Field("家庭地址：", new TextBox { Name = "txtAddress" });
+            cboStatus = edit.Field("状态：", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Name = "cboStatus" });
             cboStatus.Items.AddRange(new object[] { "开启", "关闭" });
-            txtRemarks = (TextBox)Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtRemarks" });
-            y += 30;
-            var btnNew = new Button { Left = 10, Top = y, Width = 90, Height = 30, Text = "新增", Name = "btnNew" };
-            var btnSave = new Button { Left = 110, Top = y, Width = 90, Height = 30, Text = "保存", Name = "btnSave" };
-            var btnDelete = new Button { Left = 210, Top = y, Width = 90, Height = 30, Text = "删除", Name = "btnDelete" };
-            btnNew.Click += (s, e) => ClearFields();
-            btnSave.Click += (s, e) => Save();
-            btnDelete.Click += (s, e) => Delete();
-            edit.Controls.Add(btnNew);
-            edit.Controls.Add(btnSave);
-            edit.Controls.Add(btnDelete);
+            txtRemarks = edit.Field("备注：", new TextBox { Multiline = true, Height = 60, Name = "txtRemarks" });
+            edit.Buttons(
+                EditPanel.Button("新增", "btnNew", ClearFields),
+                EditPanel.Button("保存", "btnSave", Save),
+                EditPanel.Button("删除", "btnDelete", Delete));
 
-            dgvStudents = new DataGridView
-            {
-                Dock = DockStyle.Fill,
-                ReadOnly = true,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AutoGenerateColumns = true,
-                MultiSelect = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                Name = "dgvStudents"
-            };
-            dgvStudents.SelectionChanged += (s, e) => ShowSelected();
+            dgvStudents = EditPanel.ListGrid("dgvStudents", ShowSelected);
 
             Controls.Add(dgvStudents);
             Controls.Add(edit);
