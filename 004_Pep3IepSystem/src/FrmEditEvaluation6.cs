@@ -36,7 +36,7 @@ namespace Pep3IepSystem
             pep3EvaluationRecords = objPep3EvaluationRecordManager.GetAllPep3EvaluationRecord(AssessmentId, 6);
 
             SetRecords(pep3EvaluationRecords);
-            cbo1271.Focus();
+            ActiveControl = cbo1271;
         }
 
         /// <summary>
