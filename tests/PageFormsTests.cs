@@ -88,6 +88,9 @@ namespace Pep3IepSystem.Tests
             new StudentInfoManager().InsertStudentInfo(new StudentInfo { SchoolId = Program.objCurrentAdmin.SchoolId, StudentName = "小林", Birthday = new DateTime(2021, 1, 1), Gender = "男", StudentType = "", ParentName = "", PhoneNumber = "", HomeAddress = "", StatusId = 1, Remarks = "" });
             var page = Ui.Shown(new FrmAssessment());
             Assert.Contains("AI余额：0.0000", Ui.Find<Label>(page, "lblAIBalance").Text);
+            new AIBillingManager().RechargeWithLog(Program.objCurrentAdmin.SchoolId.Value, 5m, "测试");
+            Ui.Click(page, "btnSearch");
+            Assert.Contains("AI余额：5.0000", Ui.Find<Label>(page, "lblAIBalance").Text);
 
             Assert.Contains(Ui.Click(page, "btnNew"), m => m.StartsWith("评估已新增"));
             Assert.Equal(new[] { "小林" }, Ui.Column(Ui.Find<DataGridView>(page, "dgvAssessments"), "儿童"));
@@ -153,6 +156,17 @@ namespace Pep3IepSystem.Tests
             var request = new Pep3IepPlanContextBuilder().Build(id, new List<EvaluationResults>(), 48m);
             Assert.Equal("认知", request.DomainGoals.First().FieldName);
             Assert.Equal(3, request.PlanDurationMonths);
+        }
+
+        [Fact]
+        public void PageOfItems127To172SavedAtOnceStoresNoAnswerForItem172()
+        {
+            TestDatabase.UseFresh("scorepage6");
+            Program.objCurrentAdmin = TestDatabase.CreateSchoolAndEvaluator("s61");
+            int id = AssessmentDataTests.AddChildAndAssessment(Program.objCurrentAdmin, "小周");
+            var page = Ui.Shown(new FrmEditEvaluation6(id));
+            Ui.Run(() => Ui.Field<Button>(page, "btnSave").PerformClick());
+            Assert.DoesNotContain(new Pep3EvaluationRecordManager().GetAllPep3EvaluationRecord(id, 6), r => r.PeCode == "P-42-172");
         }
 
         [Fact]

@@ -67,7 +67,7 @@ namespace Pep3IepSystem
             top.Controls.Add(new Label { Left = 10, Top = 14, Width = 70, Text = "儿童姓名：" });
             txtSearch = new TextBox { Left = 85, Top = 10, Width = 150, Name = "txtSearch" };
             var btnSearch = new Button { Left = 245, Top = 8, Width = 70, Height = 30, Text = "查询", Name = "btnSearch" };
-            btnSearch.Click += (s, e) => LoadData();
+            btnSearch.Click += (s, e) => { LoadData(); RefreshAIBalance(); };
             lblAIBalance = new Label { Left = 780, Top = 14, Width = 300, Text = "AI余额：-", Name = "lblAIBalance" };
             top.Controls.Add(txtSearch);
             top.Controls.Add(btnSearch);
