@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading;
 using BLL;
 using DAL;
@@ -120,6 +123,31 @@ namespace Pep3IepSystem.Tests
             Assert.Null(run.Result);
             Assert.Contains("机构AI余额不足", run.Error);
             Assert.Empty(new AIBillingManager().GetMonthlyList(admin.SchoolId.Value));
+        }
+
+        [Fact]
+        public void StreamKeepsContentSentBesideAnEmptyReasoningField()
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18097/");
+            listener.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                var context = listener.GetContext();
+                new StreamReader(context.Request.InputStream).ReadToEnd();
+                var body = Encoding.UTF8.GetBytes("data: {\"choices\":[{\"delta\":{\"reasoning_content\":\"\",\"content\":\"你好\"}}]}\n\ndata: [DONE]\n\n");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+            string text = null;
+            using (var done = new ManualResetEventSlim(false))
+            {
+                new AIChatCompletionManager().StreamAsync(new AIProviderConfig { APIEndpoint = "http://127.0.0.1:18097/v1/chat/completions", APIKey = "k", ModelName = "m" },
+                    "系统", "用户", 0, 0, 0, 0, token => { }, complete => { text = complete; done.Set(); }, error => { text = error; done.Set(); });
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the call did not end");
+            }
+            listener.Stop();
+            Assert.Equal("你好", text);
         }
 
         [Fact]

@@ -26,11 +26,15 @@ namespace Pep3IepSystem.Tests
         [Fact]
         public void PartialSelectionRenumbersSectionsAndEscapesText()
         {
-            var html = new IepPlanHtmlRenderer().Render(OneDomain("认知<A&B>", "指认\n颜色"), null,
+            var result = OneDomain("认知<A&B>", "指认\n颜色");
+            var activity = new IepProgressActivity { Name = "配对", Form = "个训<b>游戏</b>", Minutes = 20 };
+            result.TrainingProgressSchedule = new List<IepProgressMonthPlan> { new IepProgressMonthPlan { MonthIndex = 1, Weeks = new List<IepProgressWeekPlan> { new IepProgressWeekPlan { WeekIndex = 1, Activities = new List<IepProgressActivity> { activity } } } } };
+            var html = new IepPlanHtmlRenderer().Render(result, null,
                 new IepPlanExportOptions { IncludeDomainDetails = true, IncludeProgressSchedule = true });
 
             Assert.Contains("■ 认知&lt;A&amp;B&gt;", html);
             Assert.Contains("指认<br>颜色", html);
+            Assert.Contains("配对（个训&lt;b&gt;游戏&lt;/b&gt;·20分钟）", html);
             Assert.Contains("四、训练建议", html);
             Assert.DoesNotContain("月计划", html);
         }
@@ -53,10 +57,10 @@ namespace Pep3IepSystem.Tests
             var ex = Assert.Throws<InvalidOperationException>(() => manager.Render(bad, request, out _, out _));
             Assert.Contains("{{Unknown}}", ex.Message);
 
-            var good = new AIPlanPromptTemplate { SystemPrompt = "sys", ContextPrompt = "字段={{CurrentFieldName}}", RulesPrompt = "R", OutputSchema = "S" };
+            var good = new AIPlanPromptTemplate { SystemPrompt = "sys", ContextPrompt = "字段={{CurrentFieldName}}，{{ CurrentFieldName }}", RulesPrompt = "R", OutputSchema = "S" };
             manager.Render(good, request, out string system, out string user, currentFieldName: "认知");
             Assert.Equal("sys", system);
-            Assert.Equal("字段=认知\n\n---\n\nR\n\n---\n\nS", user);
+            Assert.Equal("字段=认知，认知\n\n---\n\nR\n\n---\n\nS", user);
         }
     }
 }

@@ -151,41 +151,38 @@ namespace BLL
                                 inputTokens  = usageResult[0];
                                 outputTokens = usageResult[1];
                             }
-                            else
+                            // 解析 reasoning_content（推理阶段 token）
+                            string reasoning = ParseReasoningToken(jsonChunk);
+                            if (reasoning != null)
                             {
-                                // 解析 reasoning_content（推理阶段 token）
-                                string reasoning = ParseReasoningToken(jsonChunk);
-                                if (reasoning != null)
+                                // 只有启用 emitReasoningTokens 时才把推理过程推送给调用方
+                                if (emitReasoningTokens)
                                 {
-                                    // 只有启用 emitReasoningTokens 时才把推理过程推送给调用方
-                                    if (emitReasoningTokens)
+                                    if (!reasoningOpened)
                                     {
-                                        if (!reasoningOpened)
-                                        {
-                                            onToken?.Invoke("<think>");
-                                            reasoningOpened = true;
-                                        }
-                                        onToken?.Invoke(reasoning);
+                                        onToken?.Invoke("<think>");
+                                        reasoningOpened = true;
                                     }
-                                    // Reasoning chunks never reach sb, so RawResponse and
-                                    // onComplete hold only the answer content.
-                                    continue;
+                                    onToken?.Invoke(reasoning);
+                                }
+                                // Reasoning chunks never reach sb, so RawResponse and
+                                // onComplete hold only the answer content.
+                                continue;
+                            }
+
+                            // 解析 content（正式输出 token）
+                            string token = ParseContentToken(jsonChunk);
+                            if (token != null)
+                            {
+                                // 推理阶段刚结束，关闭思考块（仅当上面开过 reasoning 时）
+                                if (emitReasoningTokens && reasoningOpened)
+                                {
+                                    onToken?.Invoke("</think>");
+                                    reasoningOpened = false;
                                 }
 
-                                // 解析 content（正式输出 token）
-                                string token = ParseContentToken(jsonChunk);
-                                if (token != null)
-                                {
-                                    // 推理阶段刚结束，关闭思考块（仅当上面开过 reasoning 时）
-                                    if (emitReasoningTokens && reasoningOpened)
-                                    {
-                                        onToken?.Invoke("</think>");
-                                        reasoningOpened = false;
-                                    }
-
-                                    sb.Append(token);
-                                    onToken?.Invoke(token);
-                                }
+                                sb.Append(token);
+                                onToken?.Invoke(token);
                             }
                         }
 
@@ -366,10 +363,10 @@ namespace BLL
                 if (delta == null) return null;
 
                 // reasoning_content takes precedence when both fields are present.
-                if (delta.ContainsKey("reasoning_content") && delta["reasoning_content"] != null)
+                if (delta.ContainsKey("reasoning_content") && !string.IsNullOrEmpty(delta["reasoning_content"]?.ToString()))
                     return delta["reasoning_content"].ToString();
 
-                if (delta.ContainsKey("reasoning") && delta["reasoning"] != null)
+                if (delta.ContainsKey("reasoning") && !string.IsNullOrEmpty(delta["reasoning"]?.ToString()))
                     return delta["reasoning"].ToString();
 
                 return null;

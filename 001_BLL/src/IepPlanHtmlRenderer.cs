@@ -278,10 +278,10 @@ namespace BLL
                             foreach (var a in acts)
                             {
                                 var meta = new List<string>();
-                                if (!string.IsNullOrWhiteSpace(a.Form)) meta.Add(a.Form.Trim());   // 形式如"个训（游戏活动）"
+                                if (!string.IsNullOrWhiteSpace(a.Form)) meta.Add(HE(a.Form.Trim()));   // 形式如"个训（游戏活动）"
                                 if (a.Minutes > 0) meta.Add(a.Minutes + "分钟");
                                 // Middle-dot-joined metadata, for example "（个训（游戏活动）·20分钟）". The
-                                // form is escaped neither here nor later.
+                                // form is escaped when it is added.
                                 string metaText = meta.Count > 0 ? "（" + string.Join("·", meta) + "）" : "";
                                 // The references are joined first and escaped once as a whole, so
                                 // "；" separators pass through unchanged.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using DAL;
 using Models;
@@ -260,18 +261,18 @@ namespace BLL
         }
 
         /// <summary>
-        /// Replacement is exact, so "{{ A }}" with spaces passes validation but is left unreplaced.
-        /// The values are not escaped, and a value that itself contains "{{Key}}" may be replaced
-        /// by a later key.
+        /// Whitespace inside the braces is allowed as in validation, so "{{ A }}" is replaced like
+        /// "{{A}}". The values are not escaped, and a value that itself contains "{{Key}}" may be
+        /// replaced by a later key.
         /// </summary>
         private string ReplacePlaceholders(string template, Dictionary<string, string> vars)
         {
-            var sb = new StringBuilder(template);
+            var text = template;
             foreach (var kv in vars)
             {
-                sb.Replace("{{" + kv.Key + "}}", kv.Value);
+                text = Regex.Replace(text, @"\{\{\s*" + Regex.Escape(kv.Key) + @"\s*\}\}", m => kv.Value);
             }
-            return sb.ToString();
+            return text;
         }
     }
 }
