@@ -51,6 +51,10 @@ namespace Pep3IepSystem.Tests
             Assert.NotNull(prompts.GetActiveProgressQaTemplate());
 
             var plans = new AIPlanManageManager();
+            plans.InsertTemplate(new AIPlanPromptTemplate { TemplateName = "无类型", VersionNo = 1, IsActive = true });
+            Assert.Equal("无类型", prompts.GetActiveTemplate().TemplateName);
+            Assert.NotNull(prompts.GetActiveGoalReviewTemplate());
+
             plans.SetDebugLog(true);
             Assert.True(plans.IsDebugEnabled());
             var template = prompts.GetActiveTemplate();

@@ -76,9 +76,8 @@ namespace DAL
         public int Insert(AIPlanPromptTemplate m)
         {
             // Deactivation runs before the insert. If the insert then fails, the type is left with
-            // no active template. The insert defaults a null type to 'IEP_PLAN', but
-            // ClearAllActive gets the null and clears every type.
-            if (m.IsActive) { ClearAllActive(m.TemplateType); }
+            // no active template. A null type is cleared and stored as the default 'IEP_PLAN'.
+            if (m.IsActive) { ClearAllActive(m.TemplateType ?? "IEP_PLAN"); }
             string Sql = @"INSERT INTO AIPlanPromptTemplate
                            (TemplateName,TemplateType,SystemPrompt,ContextPrompt,RulesPrompt,OutputSchema,
                             VersionNo,IsActive,Remark,CreatedAt,UpdatedAt)
@@ -137,9 +136,9 @@ namespace DAL
         public int SetActive(int id)
         {
             var target = GetById(id);
-            // For an unknown ID, target is null, so every template of every type is deactivated.
-            // The following UPDATE then matches no row and returns 0.
-            ClearAllActive(target?.TemplateType);
+            // An unknown ID changes nothing and returns 0.
+            if (target == null) return 0;
+            ClearAllActive(target.TemplateType);
             string Sql = "UPDATE AIPlanPromptTemplate SET IsActive=1, UpdatedAt=@Now WHERE ID=@ID";
             SqlParameter[] Params =
             {

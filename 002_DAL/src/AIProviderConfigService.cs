@@ -200,18 +200,20 @@ namespace DAL
         public int SetActive(int id)
         {
             // Both statements run in one transaction through UpdateByTran, so a failure in either
-            // leaves the previous active row untouched. Statement order matters: clearing every
-            // row first, then setting the target, leaves exactly one active row. The dictionary
-            // keys are the SQL texts, so the two statements must stay textually distinct.
+            // leaves the previous active row untouched. Statement order matters: clearing the
+            // other active rows first, then setting the target, leaves exactly one active row. The
+            // dictionary keys are the SQL texts, so the two statements must stay textually distinct.
             var sqlDir = new System.Collections.Generic.Dictionary<string, SqlParameter[]>();
+            // As in ClearAllActive, inactive rows keep their UpdatedAt; nothing is cleared for an
+            // unknown ID.
             sqlDir.Add(
-                "UPDATE AIProviderConfig SET IsActive=0, UpdatedAt=GETDATE()",
-                new SqlParameter[] { });
+                "UPDATE AIProviderConfig SET IsActive=0, UpdatedAt=GETDATE() WHERE IsActive=1 AND ID<>@ID AND EXISTS (SELECT 1 FROM AIProviderConfig WHERE ID=@ID)",
+                new SqlParameter[] { new SqlParameter("@ID", id) });
             sqlDir.Add(
                 "UPDATE AIProviderConfig SET IsActive=1, UpdatedAt=GETDATE() WHERE ID=@ID",
                 new SqlParameter[] { new SqlParameter("@ID", id) });
             // Returns 1 when the transaction commits, even if no row has the given ID. In that
-            // case every config ends up inactive and GetActiveConfig returns null.
+            // case the active config stays as it was.
             return SQLHelper.UpdateByTran(sqlDir) ? 1 : 0;
         }
 

@@ -22,19 +22,18 @@ namespace DAL
                                 (@SchoolId,@StudentName,@Birthday,@Gender,@StudentType,@ParentName,@PhoneNumber,@HomeAddress,@StatusId,@Remarks)
                             ELSE
                               SELECT -1";
-            // Each model value is passed as it stands. A null property leaves its parameter
-            // without a value, not set to DBNull.
+            // Each model value is passed as it stands; a null optional text is sent as DBNull.
             SqlParameter[] paramters = new SqlParameter[] {
                 new SqlParameter{ParameterName="@SchoolId",Value=model.SchoolId},
                 new SqlParameter{ParameterName="@StudentName",Value=model.StudentName},
                 new SqlParameter{ParameterName="@Birthday",Value=model.Birthday},
-                new SqlParameter{ParameterName="@Gender",Value=model.Gender},
-                new SqlParameter{ParameterName="@StudentType",Value=model.StudentType},
-                new SqlParameter{ParameterName="@ParentName",Value=model.ParentName},
-                new SqlParameter{ParameterName="@PhoneNumber",Value=model.PhoneNumber},
-                new SqlParameter{ParameterName="@HomeAddress",Value=model.HomeAddress},
+                new SqlParameter{ParameterName="@Gender",Value=(object)model.Gender ?? DBNull.Value},
+                new SqlParameter{ParameterName="@StudentType",Value=(object)model.StudentType ?? DBNull.Value},
+                new SqlParameter{ParameterName="@ParentName",Value=(object)model.ParentName ?? DBNull.Value},
+                new SqlParameter{ParameterName="@PhoneNumber",Value=(object)model.PhoneNumber ?? DBNull.Value},
+                new SqlParameter{ParameterName="@HomeAddress",Value=(object)model.HomeAddress ?? DBNull.Value},
                 new SqlParameter{ParameterName="@StatusId",Value=model.StatusId},
-                new SqlParameter{ParameterName="@Remarks",Value=model.Remarks}
+                new SqlParameter{ParameterName="@Remarks",Value=(object)model.Remarks ?? DBNull.Value}
             };
             // A duplicate name changes no rows, so this returns 0 or -1 depending on how
             // SQLHelper.Update reports a batch with no row changes. Callers should treat any value
@@ -60,13 +59,13 @@ namespace DAL
                 new SqlParameter{ParameterName="@SchoolId",Value=model.SchoolId},
                 new SqlParameter{ParameterName="@StudentName",Value=model.StudentName},
                 new SqlParameter{ParameterName="@Birthday",Value=model.Birthday},
-                new SqlParameter{ParameterName="@Gender",Value=model.Gender},
-                new SqlParameter{ParameterName="@StudentType",Value=model.StudentType},
-                new SqlParameter{ParameterName="@ParentName",Value=model.ParentName},
-                new SqlParameter{ParameterName="@PhoneNumber",Value=model.PhoneNumber},
-                new SqlParameter{ParameterName="@HomeAddress",Value=model.HomeAddress},
+                new SqlParameter{ParameterName="@Gender",Value=(object)model.Gender ?? DBNull.Value},
+                new SqlParameter{ParameterName="@StudentType",Value=(object)model.StudentType ?? DBNull.Value},
+                new SqlParameter{ParameterName="@ParentName",Value=(object)model.ParentName ?? DBNull.Value},
+                new SqlParameter{ParameterName="@PhoneNumber",Value=(object)model.PhoneNumber ?? DBNull.Value},
+                new SqlParameter{ParameterName="@HomeAddress",Value=(object)model.HomeAddress ?? DBNull.Value},
                 new SqlParameter{ParameterName="@StatusId",Value=model.StatusId},
-                new SqlParameter{ParameterName="@Remarks",Value=model.Remarks},
+                new SqlParameter{ParameterName="@Remarks",Value=(object)model.Remarks ?? DBNull.Value},
                 new SqlParameter{ParameterName="@StudentId",Value=model.StudentId}
             };
             // Returns the same not-saved results as the insert when the name is taken.
