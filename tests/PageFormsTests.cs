@@ -159,6 +159,25 @@ namespace Pep3IepSystem.Tests
         }
 
         [Fact]
+        public void ScorePagesSaveTheBoxTickedInPlaceOfTheStoredOne()
+        {
+            TestDatabase.UseFresh("scoreboxes");
+            Program.objCurrentAdmin = TestDatabase.CreateSchoolAndEvaluator("sb1");
+            int id = AssessmentDataTests.AddChildAndAssessment(Program.objCurrentAdmin, "小郑");
+            var records = new Pep3EvaluationRecordManager();
+            foreach (var (open, code, part) in new (Func<Form>, string, int)[] { (() => new FrmEditEvaluation1(id), "P-04-009", 1), (() => new FrmEditEvaluation5(id), "P-33-105", 5), (() => new FrmEditEvaluation6(id), "P-41-133", 6) })
+            {
+                records.InsertOrUpdateRecord(new List<Pep3EvaluationRecord> { new Pep3EvaluationRecord { AssessmentId = id, PeCode = code, PerformanceValue = "1", PerformanceText = "" } });
+                var page = Ui.Shown(open());
+                var boxes = Ui.Controls(page).OfType<CheckBox>().Where(c => (string)c.Tag == code).OrderBy(c => c.Name).ToList();
+                boxes[0].Checked = false;
+                boxes[1].Checked = true;
+                Assert.Contains("保存成功！", Ui.Run(() => Ui.Field<Button>(page, "btnSave").PerformClick()));
+                Assert.Equal("2", records.GetAllPep3EvaluationRecord(id, part).Single(r => r.PeCode == code).PerformanceValue);
+            }
+        }
+
+        [Fact]
         public void PageOfItems127To172SavedAtOnceStoresNoAnswerForItem172()
         {
             TestDatabase.UseFresh("scorepage6");

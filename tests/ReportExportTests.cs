@@ -71,6 +71,37 @@ namespace Pep3IepSystem.Tests
         }
 
         [Fact]
+        public void SheetExportsFillTheirRowsAndLeaveTheTemplateUnchanged()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "pep3-sheet-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string template = Path.Combine(folder, "模版.xlsx");
+            using (var book = new ClosedXML.Excel.XLWorkbook())
+            {
+                var sheet = book.AddWorksheet("表");
+                sheet.Cell("A20").Value = "[i]";
+                sheet.Cell("B20").Value = "静态句";
+                sheet.Cell("A22").Value = 5;
+                sheet.Cell("A24").Value = "Ai";
+                book.SaveAs(template);
+            }
+            byte[] original = File.ReadAllBytes(template);
+            var updater = new ExcelUpdater(template, "x", "表", "h");
+            // The stand-in's objects are no COM objects, so under Mono the closing ReleaseComObject throws; the PDF is written before it.
+            void Export(Action export) => Assert.Equal("o", Assert.Throws<ArgumentException>(export).ParamName);
+
+            Export(() => updater.UpdateCharRangeCellsAndExport(template, Path.Combine(folder, "1.pdf"), Enumerable.Range(20, 5).Select(r => (r, "C8")).ToList()));
+            string text = PdfText(Path.Combine(folder, "1.pdf"));
+            // The one-row block's note goes to its own row, not to row 1.
+            Assert.Single(text.Split('\n'), l => l.Contains("静态句"));
+            Assert.DoesNotContain("Ai", text);
+            Export(() => updater.UpdateCellsAndExport(template, Path.Combine(folder, "2.pdf"), new List<ValueToExcel> { new ValueToExcel { CellName = "A1", CellValue = "填入" } }));
+            Assert.Contains("填入", PdfText(Path.Combine(folder, "2.pdf")));
+            Assert.Equal(original, File.ReadAllBytes(template));
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void MissingTemplateGivesTheTemplateMessage()
         {
             var messages = Ui.Run(() => new ExcelUpdater("/nonexistent/模版.xlsx", "x", "评估报告", "h").UpdateExcelAndConvertToPdf(new List<ValueToExcel>()));

@@ -204,8 +204,9 @@ namespace Pep3IepSystem
                 if (workbook != null)
                 {
                     // Passing false closes the workbook without saving, so the template file is
-                    // never changed by the written values.
-                    workbook.Close(false);
+                    // never changed by the written values. A failing Close is swallowed so that
+                    // Quit and the releases still run.
+                    try { workbook.Close(false); } catch { }
                     ReleaseComObjectSafe(workbook);
                     workbook = null;
                 }

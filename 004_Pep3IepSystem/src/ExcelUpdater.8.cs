@@ -40,11 +40,9 @@ namespace Pep3IepSystem
                 {
                     worksheet.Range[cellValue.CellName].Value = cellValue.CellValue;
                 }
-                // Save writes the values back into the template file itself, so the next run opens
-                // the filled template.
-                workbook.Save();
-                // IgnorePrintAreas false lets the template's print areas decide what appears in
-                // the PDF.
+                // The template file itself is not saved: the workbook is closed without saving, so
+                // the next run opens the unfilled template. IgnorePrintAreas false lets the
+                // template's print areas decide what appears in the PDF.
                 workbook.ExportAsFixedFormat(
                     Excel.XlFixedFormatType.xlTypePDF,
                     outputPath,
@@ -53,18 +51,6 @@ namespace Pep3IepSystem
                     IgnorePrintAreas: false,
                     OpenAfterPublish: false
                 );
-                // Close the workbook and quit Excel before releasing the COM references. The
-                // collect and finalizer wait then let the hidden Excel process exit.
-                workbook.Close(false);
-                excelApp.Quit();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
-                worksheet = null;
-                workbook = null;
-                excelApp = null;
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
             }
             catch (Exception ex)
             {
@@ -75,7 +61,18 @@ namespace Pep3IepSystem
             }
             finally
             {
+                // Close the workbook and quit Excel before releasing the COM references, on failure
+                // too. The collect and finalizer wait then let the hidden Excel process exit.
+                if (workbook != null) workbook.Close(false);
+                excelApp.Quit();
+                if (worksheet != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
+                if (workbook != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                worksheet = null;
+                workbook = null;
+                excelApp = null;
                 GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
         }
 
@@ -194,10 +191,10 @@ namespace Pep3IepSystem
                         int cellRow = j ;
                         var cells = worksheet.Cells;
                         // The column A marker picks the handling. "[i]" (any case, optional
-                        // spaces) copies D/E/F and the B note. Letters-only text is checked next,
-                        // so a bare "Ai" lands there. Text like "Ai2" falls through to the last
-                        // branch.
-                        string val = cells[cellRow, 1].Value;
+                        // spaces) copies D/E/F and the B note. Letters-only text other than a bare
+                        // "Ai" is checked next. "Ai" and text like "Ai2" fall through to the last
+                        // branch. A number or date in column A is read as its text.
+                        string val = cells[cellRow, 1].Value?.ToString();
                         if (System.Text.RegularExpressions.Regex.IsMatch(val ?? "", @"^\[\s*i\s*\]$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                         {
                             string unit = cells[cellRow, firstCol + 1].Value != null ? cells[cellRow, firstCol + 1].Value.ToString() : "";
@@ -205,13 +202,13 @@ namespace Pep3IepSystem
                             string skill = cells[cellRow, firstCol + 3].Value != null ? cells[cellRow, firstCol + 3].Value.ToString() : "";
                             string note = ReadChar(cells[cellRow, 2].Value);
 
-                            // A one-row block writes into row 1 instead of its own row.
+                            // A one-row block writes into its own row directly.
                             if (j == startRow && j == endRow) 
                             {
-                                cells[1, firstCol].Value = unit;
-                                cells[1, firstCol + 1].Value = category;
-                                cells[1, firstCol + 2].Value = skill;
-                                cells[1, firstCol + 3].Value = note;
+                                cells[j, firstCol].Value = unit;
+                                cells[j, firstCol + 1].Value = category;
+                                cells[j, firstCol + 2].Value = skill;
+                                cells[j, firstCol + 3].Value = note;
                             }
                             else
                             {
@@ -233,7 +230,7 @@ namespace Pep3IepSystem
                             // The marker is cleared so it does not appear in the saved file or the
                             // PDF.
                             worksheet.Cells[j, 1].Value = "";
-                        }else if (System.Text.RegularExpressions.Regex.IsMatch(val ?? "", @"^[a-zA-Z]+$"))
+                        }else if (System.Text.RegularExpressions.Regex.IsMatch(val ?? "", @"^(?![Aa][Ii]$)[a-zA-Z]+$"))
                         {
                             //B列
                             //找到第一个类似于Ai的字符串的行记录为rowRecord
@@ -242,14 +239,14 @@ namespace Pep3IepSystem
                             {
                                 int cellRowNext = k  ;
                                 var cellsNext = worksheet.Cells;
-                                string valNext = cellsNext[cellRowNext, 1].Value;
+                                string valNext = cellsNext[cellRowNext, 1].Value?.ToString();
                                 if(valNext == "Ai")
                                 {
                                     for (int m = cellRowNext;  ; m++)
                                     {
                                         int cellRow1 = m;
                                         var cells1 = worksheet.Cells;
-                                        string val1 = cells1[cellRow1, 1].Value;
+                                        string val1 = cells1[cellRow1, 1].Value?.ToString();
                                         WriteCell(worksheet, cells[k+1, firstCol + 4], val);
                                         if (val1 == "Aii"||val1 == null)
                                         {
@@ -280,22 +277,21 @@ namespace Pep3IepSystem
                                     false
                                 );
 
-                                excelApp.CutCopyMode = Excel.XlCutCopyMode.xlCopy;
+                                // 0 (False) ends copy mode after the paste.
+                                excelApp.CutCopyMode = 0;
 
                             }
                             else
                             {
-                                // Column 35 is AH, the paste target, and it is cleared when no
+                                // Column 34 is AH, the paste target, and it is cleared when no
                                 // such dynamic row was recorded.
-                                cells[j, 35].Value = "";
+                                cells[j, 34].Value = "";
                             }
                          
                             worksheet.Cells[j, 1].Value = "";
                         }
                     }
                 }
-                workbook.Save();
-
                 string pdfPath = outputPath ;
 
 
@@ -316,7 +312,7 @@ namespace Pep3IepSystem
             finally
             {
                 // Runs on failure too, so the hidden Excel process is shut down. Close(false)
-                // drops only changes made after the last Save.
+                // drops the changes, so the template file is never changed.
                 if (workbook != null)
                 {
                     workbook.Close(false);

@@ -302,8 +302,9 @@ namespace Pep3IepSystem
         {
             List<Pep3EvaluationRecord> records1 = GetRecords();
             // Loaded records left with no score and no behaviours ("0" or null) are sent in the
-            // same batch, so the clearings made here are saved too.
-            List<Pep3EvaluationRecord> records2 = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null);
+            // same batch, so the clearings made here are saved too, unless the batch already holds
+            // a new record for the item.
+            List<Pep3EvaluationRecord> records2 = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null && !records1.Exists(r => r.PeCode == b.PeCode));
             records1.AddRange(records2);
             if (objPep3EvaluationRecordManager.InsertOrUpdateRecord(records1))
             {

@@ -505,8 +505,8 @@ namespace Pep3IepSystem
             // Must run after GetRecords. GetRecords and GetPerformances null out values and clear
             // bits on the loaded records, and only the emptied ones match this filter afterwards.
             // They are added so these items go to InsertOrUpdateRecord together with the edited
-            // ones.
-            var data = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null);
+            // ones, except items that already have a new record in the batch.
+            var data = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null && !records.Exists(r => r.PeCode == b.PeCode));
             records.AddRange(data);
             bool flag = objPep3EvaluationRecordManager.InsertOrUpdateRecord(records);
 

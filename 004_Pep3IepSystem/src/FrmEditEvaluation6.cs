@@ -359,9 +359,10 @@ namespace Pep3IepSystem
             var records = GetRecords();
             // 将未填写内容保存
             List<Pep3EvaluationRecord> records1 = pep3EvaluationRecords.FindAll(b =>
-                 ((b.PerformanceValue == null || b.PerformanceValue == "0")) && b.RecordValue == null);
+                 ((b.PerformanceValue == null || b.PerformanceValue == "0")) && b.RecordValue == null && !records.Exists(r => r.PeCode == b.PeCode));
             // This adds the loaded records that have lost their rating and whose value is null or
-            // "0" after every box was unchecked, so they are saved blank.
+            // "0" after every box was unchecked, so they are saved blank, unless the batch already
+            // holds a new record for the item.
             records.AddRange(records1);
             if (objPep3EvaluationRecordManager.InsertOrUpdateRecord(records))
             {

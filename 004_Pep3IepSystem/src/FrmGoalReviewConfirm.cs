@@ -88,7 +88,8 @@ namespace Pep3IepSystem
             if (_reviewResult == null) return;
 
             // Required because LoadReviewData runs twice per showing; without it every tab would
-            // appear twice.
+            // appear twice. The removed pages are disposed with their grids.
+            for (int i = tabControl.TabPages.Count - 1; i >= 0; i--) tabControl.TabPages[i].Dispose();
             tabControl.TabPages.Clear();
 
             // 添加全局审查TabPage
@@ -368,8 +369,8 @@ namespace Pep3IepSystem
                 _modified = true;
             };
 
-            // 自动调整行高
-            dgv.AutoResizeRows();
+            // 自动调整行高：绑定完成、行已生成之后
+            dgv.DataBindingComplete += (s, e) => dgv.AutoResizeRows();
 
             return dgv;
         }

@@ -770,8 +770,12 @@ namespace Pep3IepSystem
                 (idx, chars) =>
                 {
                     // This callback writes the arrays without marshaling. A null array, which
-                    // appears after a cancel or before the plan is created, makes it return.
-                    if ((object)_domainActiveChars == null || idx >= _domainActiveChars.Length) return;
+                    // appears after a cancel or before the plan is created, makes it return. The
+                    // arrays are read once, so a cancel that clears the fields meanwhile cannot
+                    // null them under the writes below.
+                    var activeChars = _domainActiveChars;
+                    var lastUpdateTicks = _domainTokenLastUpdateTick;
+                    if ((object)activeChars == null || idx >= activeChars.Length) return;
 
                     // 目标审查环节（domain 0）需去掉前置已接收字符
                     // 让进度条、已接收字符数重新从 0 记入
@@ -782,7 +786,7 @@ namespace Pep3IepSystem
                         if (Volatile.Read(ref goalReviewCounterReady) == 0)
                         {
                             // 思考阶段不统计；保持当前显示为空
-                            _domainActiveChars[idx] = 0;
+                            activeChars[idx] = 0;
                             return;
                         }
                         if (goalReviewDomainCounterOffset < 0)
@@ -793,9 +797,9 @@ namespace Pep3IepSystem
                         chars = Math.Max(0, chars - goalReviewDomainCounterOffset);
                     }
 
-                    _domainActiveChars[idx] = chars;
+                    activeChars[idx] = chars;
                     int tick = Environment.TickCount;
-                    int last = _domainTokenLastUpdateTick != null ? _domainTokenLastUpdateTick[idx] : 0;
+                    int last = lastUpdateTicks != null ? lastUpdateTicks[idx] : 0;
                     bool isFirstToken = (last == 0);
                     // Updates are throttled to one UI push per domain every 150 ms. A stored tick
                     // of 0 means this domain has not been pushed yet, so its first token always
@@ -803,7 +807,7 @@ namespace Pep3IepSystem
                     // time after the counter wraps.
                     if (isFirstToken || (tick - last) >= 150)
                     {
-                        if (_domainTokenLastUpdateTick != null) _domainTokenLastUpdateTick[idx] = tick;
+                        if (lastUpdateTicks != null) lastUpdateTicks[idx] = tick;
                         int charsSnap = chars; int idxSnap = idx;
                         int total = _domainNames?.Count ?? 1;
                         bool isGoalReview = goalReviewExpected && idxSnap == 0;
@@ -813,7 +817,7 @@ namespace Pep3IepSystem
                         // 0.5 × 100 / 5 = 10%.
                         double pct = isGoalReview
                             ? Math.Min(chars / 8000.0, 0.95) * 100.0 / total
-                            : ((_completedDomainIndices != null) ? _completedDomainIndices.Count * 100.0 / total : 0.0);
+                            : (_completedDomainIndices?.Count ?? 0) * 100.0 / total;
                         double pctSnap = pct;
                         bool firstSnap = isFirstToken;
                         // BeginInvoke keeps the token callback from waiting on the UI thread. The

@@ -272,11 +272,12 @@ namespace Pep3IepSystem
                 }
             };
 
-            printProcess.Start();
-            // This waits at most 3 seconds, and the success message follows either way. If no
-            // program handles the print verb for the file, Start throws and the caller shows the
-            // error.
-            printProcess.WaitForExit(3000);
+            // This waits at most 3 seconds, and the success message follows either way. A handler
+            // that is already running takes the file without a new process, so there is nothing to
+            // wait for. If no program handles the print verb for the file, Start throws and the
+            // caller shows the error.
+            if (printProcess.Start())
+                printProcess.WaitForExit(3000);
             printProcess.Close();
         }
         private void tsmiPrintCaregiver_Click(object sender, EventArgs e)
