@@ -25,11 +25,11 @@ namespace BLL
         /// <param name="gm">粗大动作</param>
         /// <param name="sr">个人自理</param>
         /// <param name="psc">问题行为</param>
-        /// <param name="monthLenth">月龄</param>
+        /// <param name="monthLength">月龄</param>
         /// <returns>列表</returns>
-        public List<Models.ChildDevelopment> GetAllChildDevelopment(decimal cvp, decimal el, decimal rl, decimal fm, decimal gm, decimal sr, decimal psc, int monthLenth)
+        public List<Models.ChildDevelopment> GetAllChildDevelopment(decimal cvp, decimal el, decimal rl, decimal fm, decimal gm, decimal sr, decimal psc, int monthLength)
         {
-            return this.childdevelopmentService.GetAllChildDevelopment(cvp, el, rl, fm, gm, sr, psc, monthLenth);
+            return this.childdevelopmentService.GetAllChildDevelopment(cvp, el, rl, fm, gm, sr, psc, monthLength);
         }
 
         /// <summary>
@@ -47,11 +47,11 @@ namespace BLL
         /// <summary>
         /// 根据编码查询对象 
         /// </summary>   
-        /// <param name="CdEncodingS">The cd encoding s.</param>
+        /// <param name="cdEncodings">以“|”分隔的编码</param>
         /// <returns>返回对象实体</returns>
-        public List<Models.ChildDevelopment> GetChildDevelopmentByEncodings(string CdEncodingS)
+        public List<Models.ChildDevelopment> GetChildDevelopmentByEncodings(string cdEncodings)
         {
-            return this.childdevelopmentService.GetChildDevelopmentByEncodings(CdEncodingS);
+            return this.childdevelopmentService.GetChildDevelopmentByEncodings(cdEncodings);
         }
 
         /// <summary>
@@ -59,9 +59,9 @@ namespace BLL
         /// list of "[CdProject] content" lines. The first row keeps its id, encoding and selection
         /// state.
         /// </summary>
-        public List<Models.ChildDevelopment> GetIEPByEncodings(string CdEncodingS)
+        public List<Models.ChildDevelopment> GetIEPByEncodings(string cdEncodings)
         {
-            List<Models.ChildDevelopment> cds = this.childdevelopmentService.GetChildDevelopmentByEncodings(CdEncodingS);
+            List<Models.ChildDevelopment> cds = this.childdevelopmentService.GetChildDevelopmentByEncodings(cdEncodings);
             List<Models.ChildDevelopment> GroupCDS = new List<ChildDevelopment>();
             foreach (var item in cds)
             {

@@ -73,12 +73,12 @@ namespace DAL
                 new SqlParameter("@To",   to));
             // The reader is closed only after the loop finishes. If MapSlim throws, Close is never
             // reached.
-            List<AIDebugLog> List = new List<AIDebugLog>();
+            List<AIDebugLog> list = new List<AIDebugLog>();
             // MapSlim reads TemplateType, which only this query's JOIN supplies. Map would fail on
             // the missing prompt columns here.
-            while (dr.Read()) { List.Add(MapSlim(dr)); }
+            while (dr.Read()) { list.Add(MapSlim(dr)); }
             dr.Close();
-            return List;
+            return list;
         }
 
         /// 單筆查詢（含完整內容）

@@ -1,4 +1,6 @@
 using System;
+using System.Data.SqlClient;
+using Models;
 
 namespace DAL
 {
@@ -9,13 +11,13 @@ namespace DAL
     public class AIDebugSettingService
     {
         /// 取得目前開關狀態（永遠只有 ID=1 這筆）
-        public Models.AIDebugSetting Get()
+        public AIDebugSetting Get()
         {
             string Sql = "SELECT ID, EnableDebugLog, UpdatedAt FROM AIDebugSetting WHERE ID=1";
-            System.Data.SqlClient.SqlDataReader dr = SQLHelper.GetReader(Sql);
+            SqlDataReader dr = SQLHelper.GetReader(Sql);
             // These defaults are returned when the ID=1 row is missing. In that case UpdatedAt is
             // the time of the call, not a stored value.
-            Models.AIDebugSetting Setting = new Models.AIDebugSetting
+            AIDebugSetting Setting = new AIDebugSetting
             {
                 ID             = 1,
                 EnableDebugLog = false,
@@ -37,10 +39,10 @@ namespace DAL
             // If the ID=1 row is absent this updates nothing and returns 0, so the switch silently
             // stays off.
             string Sql = "UPDATE AIDebugSetting SET EnableDebugLog=@V, UpdatedAt=@Now WHERE ID=1";
-            System.Data.SqlClient.SqlParameter[] Params =
+            SqlParameter[] Params =
             {
-                new System.Data.SqlClient.SqlParameter("@V",   enabled),
-                new System.Data.SqlClient.SqlParameter("@Now", DateTime.Now)
+                new SqlParameter("@V",   enabled),
+                new SqlParameter("@Now", DateTime.Now)
             };
             return SQLHelper.Update(Sql, Params);
         }

@@ -19,10 +19,10 @@ namespace DAL
                            FROM AIPlanPromptTemplate
                            ORDER BY IsActive DESC, UpdatedAt DESC";
             SqlDataReader dr = SQLHelper.GetReader(Sql);
-            List<AIPlanPromptTemplate> List = new List<AIPlanPromptTemplate>();
-            while (dr.Read()) { List.Add(Map(dr)); }
+            List<AIPlanPromptTemplate> list = new List<AIPlanPromptTemplate>();
+            while (dr.Read()) { list.Add(Map(dr)); }
             dr.Close();
-            return List;
+            return list;
         }
 
         /// 取得啟用中的範本，找不到則回傳 null

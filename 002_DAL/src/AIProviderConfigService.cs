@@ -203,7 +203,7 @@ namespace DAL
             // leaves the previous active row untouched. Statement order matters: clearing the
             // other active rows first, then setting the target, leaves exactly one active row. The
             // dictionary keys are the SQL texts, so the two statements must stay textually distinct.
-            var sqlDir = new System.Collections.Generic.Dictionary<string, SqlParameter[]>();
+            var sqlDir = new Dictionary<string, SqlParameter[]>();
             // As in ClearAllActive, inactive rows keep their UpdatedAt; nothing is cleared for an
             // unknown ID.
             sqlDir.Add(

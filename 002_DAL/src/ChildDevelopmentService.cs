@@ -9,7 +9,7 @@ namespace DAL
 {
    public  class ChildDevelopmentService
     {
-        public List<ChildDevelopment> GetAllChildDevelopment(decimal cvp,decimal el,decimal rl,decimal fm,decimal gm,decimal sr,decimal psc,int monthLenth)
+        public List<ChildDevelopment> GetAllChildDevelopment(decimal cvp,decimal el,decimal rl,decimal fm,decimal gm,decimal sr,decimal psc,int monthLength)
         {
             string sql = @"SELECT CdId,CdEncoding,CdField,CdStudy,CdProject,CdContent,BeginMonthAge FROM ChildDevelopment 
                          WHERE (CdField='认知' AND BeginMonthAge BETWEEN @cvp AND @cvpEnd) 
@@ -22,19 +22,19 @@ namespace DAL
             SqlParameter[] param = new SqlParameter[]
             {
                  new SqlParameter("@cvp",cvp),
-                 new SqlParameter("@cvpEnd",cvp+monthLenth-1),
+                 new SqlParameter("@cvpEnd",cvp+monthLength-1),
                  new SqlParameter("@el",el),
-                 new SqlParameter("@elEnd",el+monthLenth-1),
+                 new SqlParameter("@elEnd",el+monthLength-1),
                  new SqlParameter("@rl",rl),
-                 new SqlParameter("@rlEnd",rl+monthLenth-1),
+                 new SqlParameter("@rlEnd",rl+monthLength-1),
                  new SqlParameter("@fm",fm),
-                 new SqlParameter("@fmEnd",fm+monthLenth-1),
+                 new SqlParameter("@fmEnd",fm+monthLength-1),
                  new SqlParameter("@gm",gm),
-                 new SqlParameter("@gmEnd",gm+monthLenth-1),
+                 new SqlParameter("@gmEnd",gm+monthLength-1),
                  new SqlParameter("@sr",sr),
-                 new SqlParameter("@srEnd",sr+monthLenth-1),
+                 new SqlParameter("@srEnd",sr+monthLength-1),
                  new SqlParameter("@psc",psc),
-                 new SqlParameter("@pscEnd",psc+monthLenth-1)
+                 new SqlParameter("@pscEnd",psc+monthLength-1)
             };
 
             using (var reader = SQLHelper.GetReader(sql, param))
@@ -81,9 +81,9 @@ namespace DAL
             }
         }
 
-        public List<ChildDevelopment> GetChildDevelopmentByEncodings(string CdEncodingS)
+        public List<ChildDevelopment> GetChildDevelopmentByEncodings(string cdEncodings)
         {
-            string[] encodings = CdEncodingS.Split(new char[] { '|', (char)1});
+            string[] encodings = cdEncodings.Split(new char[] { '|', (char)1});
 
             if (encodings.Length == 0)
             {

@@ -8,7 +8,7 @@ namespace DAL
     {
         public EvaluationProject GetEvaluationProject(string PeCode)
         {
-            string sql = $@"SELECT TOP 1 PeCode,PeProject,PeTask,PeEquipment,PeMethod,Pep3Field,PeStandards,PePage FROM EvaluationProject WHERE PeCode=@PeCode";
+            string sql = @"SELECT TOP 1 PeCode,PeProject,PeTask,PeEquipment,PeMethod,Pep3Field,PeStandards,PePage FROM EvaluationProject WHERE PeCode=@PeCode";
 
             SqlParameter[] param = new SqlParameter[]
             {

@@ -82,10 +82,10 @@ namespace DAL
             {
                 return (reader.Cast<System.Data.IDataRecord>().Select(record => new EvaluatorsInfo
                 {
-                    EvaluatorsId = Convert.ToInt32((record["EvaluatorsId"])),
+                    EvaluatorsId = Convert.ToInt32(record["EvaluatorsId"]),
                     LoginName = record["LoginName"].ToString(),
                     EvaluatorsName = record["EvaluatorsName"].ToString(),
-                    Jurisdiction = Convert.ToInt32((record["Jurisdiction"])),
+                    Jurisdiction = Convert.ToInt32(record["Jurisdiction"]),
                     StatusId = Convert.ToInt32(record["StatusId"]),
                     AccumulatedEvaluationTimes = Convert.ToInt32(record["AccumulatedEvaluationTimes"]),
                     CreationTime = Convert.ToDateTime(record["CreationTime"]),
@@ -110,10 +110,10 @@ namespace DAL
                 {
                     EvaluatorsInfo result = new EvaluatorsInfo()
                     {
-                        EvaluatorsId = Convert.ToInt32((reader["EvaluatorsId"])),
-                        SchoolId = Convert.ToInt32((reader["SchoolId"])),
+                        EvaluatorsId = Convert.ToInt32(reader["EvaluatorsId"]),
+                        SchoolId = Convert.ToInt32(reader["SchoolId"]),
                         EvaluatorsName = reader["EvaluatorsName"].ToString(),
-                        Jurisdiction = Convert.ToInt32((reader["Jurisdiction"])),
+                        Jurisdiction = Convert.ToInt32(reader["Jurisdiction"]),
                         StatusId = Convert.ToInt32(reader["StatusId"]),
                         AccumulatedEvaluationTimes = Convert.ToInt32(reader["AccumulatedEvaluationTimes"]),
                         CreationTime = Convert.ToDateTime(reader["CreationTime"]),
@@ -151,18 +151,18 @@ namespace DAL
                 {
                     return new SchoolInfo
                     {
-                        SchoolId = Convert.ToInt32((reader["SchoolId"])),
+                        SchoolId = Convert.ToInt32(reader["SchoolId"]),
                         SchoolName = reader["SchoolName"].ToString(),
                         SchoolShortName = reader["SchoolShortName"].ToString(),
-                        StatusId = Convert.ToInt32((reader["StatusId"])),
-                        ScBeginDate = Convert.ToDateTime((reader["ScBeginDate"])),
+                        StatusId = Convert.ToInt32(reader["StatusId"]),
+                        ScBeginDate = Convert.ToDateTime(reader["ScBeginDate"]),
                         SchEndDate = Convert.ToDateTime(reader["SchEndDate"]),
                         AssessmentTotal = Convert.ToInt32(reader["AssessmentTotal"]),
-                        UsesCount = Convert.ToInt32((reader["UsesCount"])),
+                        UsesCount = Convert.ToInt32(reader["UsesCount"]),
                         SchoolLogo = reader["SchoolLogo"].ToString(),
                         SchoolSupervision = reader["SchoolSupervision"].ToString(),
-                        MaxEvaluators = Convert.ToInt32((reader["MaxEvaluators"])),
-                        SystemTime = Convert.ToDateTime((reader["CurrentTime"])),
+                        MaxEvaluators = Convert.ToInt32(reader["MaxEvaluators"]),
+                        SystemTime = Convert.ToDateTime(reader["CurrentTime"]),
                         HeardName = reader["HeardName"].ToString(),
                     };
                 }

@@ -32,10 +32,8 @@ namespace DAL
             };
             for (int i = 0; i < results.Count; i++)
             {
-                SqlParameter param = new SqlParameter($"@Pep3Field{i}", results[i].Project);
-                sqlParameters.Add(param);
-                param = new SqlParameter($"@OriginalScore{i}", results[i].OriginalScore);
-                sqlParameters.Add(param);
+                sqlParameters.Add(new SqlParameter($"@Pep3Field{i}", results[i].Project));
+                sqlParameters.Add(new SqlParameter($"@OriginalScore{i}", results[i].OriginalScore));
             }
 
             using (var reader = SQLHelper.GetReader(query, sqlParameters.ToArray()))
@@ -43,8 +41,8 @@ namespace DAL
                 return (reader.Cast<System.Data.IDataRecord>().Select(record => new SecondaryTestScale {
                     Pep3Field = record["Pep3Field"].ToString(),
                     Age= Convert.ToDecimal(record["Age"]),
-                    OriginalScore = Convert.ToInt32((record["OriginalScore"])),
-                    StandardScore = Convert.ToInt32((record["StandardScore"])),
+                    OriginalScore = Convert.ToInt32(record["OriginalScore"]),
+                    StandardScore = Convert.ToInt32(record["StandardScore"]),
                     Pep3Percentage = Convert.ToInt32((record["Pep3Percentage"])),
                     Pep3PercentageName = record["Pep3PercentageName"].ToString()
                 })).ToList();
@@ -72,10 +70,8 @@ namespace DAL
             List<SqlParameter> sqlParameters = new List<SqlParameter>();
             for (int i = 0; i < results.Count; i++)
             {
-                SqlParameter param = new SqlParameter($"@SynthesisField{i}", results[i].Project);
-                sqlParameters.Add(param);
-                param = new SqlParameter($"@OriginalScore{i}", results[i].StandardScore);
-                sqlParameters.Add(param);
+                sqlParameters.Add(new SqlParameter($"@SynthesisField{i}", results[i].Project));
+                sqlParameters.Add(new SqlParameter($"@OriginalScore{i}", results[i].StandardScore));
             }
 
             using (var reader = SQLHelper.GetReader(query, sqlParameters.ToArray()))
@@ -83,8 +79,8 @@ namespace DAL
                 return (reader.Cast<System.Data.IDataRecord>().Select(record => new TotalPercentage
                 {
                     SynthesisField = record["SynthesisField"].ToString(),
-                    OriginalScore = Convert.ToInt32((record["OriginalScore"])),
-                    Percentage = Convert.ToInt32((record["Percentage"])),
+                    OriginalScore = Convert.ToInt32(record["OriginalScore"]),
+                    Percentage = Convert.ToInt32(record["Percentage"]),
                     PercentageName = record["PercentageName"].ToString()
                 })).ToList();
             }
@@ -111,10 +107,8 @@ namespace DAL
             List<SqlParameter> sqlParameters = new List<SqlParameter>();
             for (int i = 0; i < results.Count; i++)
             {
-                SqlParameter param = new SqlParameter($"@Pep3Field{i}", results[i].Project);
-                sqlParameters.Add(param);
-                param = new SqlParameter($"@OriginalScore{i}", results[i].OriginalScore);
-                sqlParameters.Add(param);
+                sqlParameters.Add(new SqlParameter($"@Pep3Field{i}", results[i].Project));
+                sqlParameters.Add(new SqlParameter($"@OriginalScore{i}", results[i].OriginalScore));
             }
 
             using (var reader = SQLHelper.GetReader(query, sqlParameters.ToArray()))
@@ -122,8 +116,8 @@ namespace DAL
                 return (reader.Cast<System.Data.IDataRecord>().Select(record => new OriginalScoreToAge
                 {
                     Pep3Field = record["Pep3Field"].ToString(),
-                    OriginalScore = Convert.ToInt32((record["OriginalScore"])),
-                    MonthAge = Convert.ToInt32((record["MonthAge"])),
+                    OriginalScore = Convert.ToInt32(record["OriginalScore"]),
+                    MonthAge = Convert.ToInt32(record["MonthAge"]),
                 })).ToList();
             }
         }

@@ -52,8 +52,8 @@ namespace DAL
                         ORDER BY TargetFieldOrder, BeginMonthAge;";
             // The only input is the assessment id, sent as a parameter and never spliced into the
             // SQL text.
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter { ParameterName = "@AssessmentId", Value = AssessmentId } };
-            using (var reader = SQLHelper.GetReader(selectSql, paramters))
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter { ParameterName = "@AssessmentId", Value = AssessmentId } };
+            using (var reader = SQLHelper.GetReader(selectSql, parameters))
             {
                 // Each skill field keeps at most its four lowest BeginMonthAge targets (field_rank
                 // <= 4). For example, a field with six matches returns only its four youngest.
@@ -113,8 +113,8 @@ namespace DAL
                         ORDER BY TargetFieldOrder, BeginMonthAge;";
             // Same single parameter as the method above. Only the row filter differs between the
             // two queries.
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter { ParameterName = "@AssessmentId", Value = AssessmentId } };
-            using (var reader = SQLHelper.GetReader(selectSql, paramters))
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter { ParameterName = "@AssessmentId", Value = AssessmentId } };
+            using (var reader = SQLHelper.GetReader(selectSql, parameters))
             {
                 // Rows come back already capped and ordered by the database, so nothing is sorted
                 // or trimmed here.
@@ -158,8 +158,8 @@ namespace DAL
                     ORDER BY TargetFieldOrder, BeginMonthAge;";
             // A null TargetField is sent as a missing parameter value, so callers should pass a
             // string, even an empty one. An empty string matches no field.
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter { ParameterName = "@TargetField", Value = TargetField } };
-            using (var reader = SQLHelper.GetReader(selectSql, paramters))
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter { ParameterName = "@TargetField", Value = TargetField } };
+            using (var reader = SQLHelper.GetReader(selectSql, parameters))
             {
                 // Unlike the two methods above, this mapping reads TargetFieldOrder from the
                 // record passed in.

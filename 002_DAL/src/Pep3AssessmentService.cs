@@ -185,7 +185,7 @@ namespace DAL
                 {
                     // Birthday falls back to DateTime.MinValue when NULL. The text columns fall
                     // back to "".
-                    var p = new Models.Pep3Assessment
+                    return new Models.Pep3Assessment
                     {
                         AssessmentId = Convert.ToInt32(reader["AssessmentId"]),
                         SchoolId = Convert.ToInt32(reader["SchoolId"]),
@@ -203,7 +203,6 @@ namespace DAL
                         IEPType = reader["IEPType"] == DBNull.Value ? (int?)null : Convert.ToInt32(reader["IEPType"]),
                         IEPContent = reader["IEPContent"] != DBNull.Value ? reader["IEPContent"].ToString() : ""
                     };
-                    return p;
                 }
                 else
                 {

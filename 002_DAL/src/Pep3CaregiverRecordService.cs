@@ -22,13 +22,13 @@ namespace DAL
 
             List<SqlParameter[]> parameterList = new List<SqlParameter[]>();
 
-            foreach (var i in RecordList)
+            foreach (var record in RecordList)
             {
                 // A null CaregiverValue is stored as NULL.
                 parameterList.Add(new SqlParameter[]{
-                   new SqlParameter("@AssessmentId",i.AssessmentId),
-                   new SqlParameter("@CaregiverCode",i.CaregiverCode),
-                   new SqlParameter("@CaregiverValue",i.CaregiverValue??(object)DBNull.Value)});
+                   new SqlParameter("@AssessmentId",record.AssessmentId),
+                   new SqlParameter("@CaregiverCode",record.CaregiverCode),
+                   new SqlParameter("@CaregiverValue",record.CaregiverValue??(object)DBNull.Value)});
             }
             // Runs the same statement once per parameter set through UpdateByTran.
             return SQLHelper.UpdateByTran(sql, parameterList);

@@ -22,15 +22,15 @@ namespace DAL
 
             List<SqlParameter[]> parameterList = new List<SqlParameter[]>();
 
-            foreach (var i in RecordList)
+            foreach (var record in RecordList)
             {
                 // Nulls become DBNull so the parameter is still sent and the column is cleared.
                 parameterList.Add(new SqlParameter[]{
-                   new SqlParameter("@AssessmentId",i.AssessmentId),
-                   new SqlParameter("@PeCode",i.PeCode),
-                   new SqlParameter("@PerformanceText",i.PerformanceText??(object)DBNull.Value),
-                   new SqlParameter("@RecordValue",i.RecordValue??(object)DBNull.Value),
-                   new SqlParameter("@PerformanceValue",i.PerformanceValue??(object)DBNull.Value),
+                   new SqlParameter("@AssessmentId",record.AssessmentId),
+                   new SqlParameter("@PeCode",record.PeCode),
+                   new SqlParameter("@PerformanceText",record.PerformanceText??(object)DBNull.Value),
+                   new SqlParameter("@RecordValue",record.RecordValue??(object)DBNull.Value),
+                   new SqlParameter("@PerformanceValue",record.PerformanceValue??(object)DBNull.Value),
                  });
             }
             return SQLHelper.UpdateByTran(sql, parameterList);

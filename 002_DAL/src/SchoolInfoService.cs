@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using Models;
@@ -18,22 +20,22 @@ namespace DAL
         /// MaxEvaluators are converted without a DBNull check, so a NULL in either column throws
         /// here.
         /// </summary>
-        private static SchoolInfo MapReader(System.Data.IDataRecord record) => new SchoolInfo
+        private static SchoolInfo MapReader(IDataRecord record) => new SchoolInfo
         {
-            SchoolId = System.Convert.ToInt32(record["SchoolId"]),
+            SchoolId = Convert.ToInt32(record["SchoolId"]),
             SchoolName = record["SchoolName"].ToString(),
             SchoolShortName = record["SchoolShortName"].ToString(),
-            StatusId = record["StatusId"] != System.DBNull.Value ? System.Convert.ToInt32(record["StatusId"]) : (int?)null,
-            ScBeginDate = record["ScBeginDate"] != System.DBNull.Value ? System.Convert.ToDateTime(record["ScBeginDate"]) : (System.DateTime?)null,
-            SchEndDate = System.Convert.ToDateTime(record["SchEndDate"]),
-            AssessmentTotal = record["AssessmentTotal"] != System.DBNull.Value ? System.Convert.ToInt32(record["AssessmentTotal"]) : (int?)null,
-            UsesCount = record["UsesCount"] != System.DBNull.Value ? System.Convert.ToInt32(record["UsesCount"]) : (int?)null,
-            SchoolLogo = record["SchoolLogo"] == System.DBNull.Value ? null : record["SchoolLogo"].ToString(),
-            SchoolSupervision = record["SchoolSupervision"] == System.DBNull.Value ? null : record["SchoolSupervision"].ToString(),
-            MaxEvaluators = System.Convert.ToInt32(record["MaxEvaluators"]),
-            HeardName = record["HeardName"] == System.DBNull.Value ? null : record["HeardName"].ToString(),
-            AIBalance = record["AIBalance"] == System.DBNull.Value ? 0m : System.Convert.ToDecimal(record["AIBalance"]),
-            AIMonthlyQuota = record["AIMonthlyQuota"] != System.DBNull.Value ? System.Convert.ToDecimal(record["AIMonthlyQuota"]) : (decimal?)null
+            StatusId = record["StatusId"] != DBNull.Value ? Convert.ToInt32(record["StatusId"]) : (int?)null,
+            ScBeginDate = record["ScBeginDate"] != DBNull.Value ? Convert.ToDateTime(record["ScBeginDate"]) : (DateTime?)null,
+            SchEndDate = Convert.ToDateTime(record["SchEndDate"]),
+            AssessmentTotal = record["AssessmentTotal"] != DBNull.Value ? Convert.ToInt32(record["AssessmentTotal"]) : (int?)null,
+            UsesCount = record["UsesCount"] != DBNull.Value ? Convert.ToInt32(record["UsesCount"]) : (int?)null,
+            SchoolLogo = record["SchoolLogo"] == DBNull.Value ? null : record["SchoolLogo"].ToString(),
+            SchoolSupervision = record["SchoolSupervision"] == DBNull.Value ? null : record["SchoolSupervision"].ToString(),
+            MaxEvaluators = Convert.ToInt32(record["MaxEvaluators"]),
+            HeardName = record["HeardName"] == DBNull.Value ? null : record["HeardName"].ToString(),
+            AIBalance = record["AIBalance"] == DBNull.Value ? 0m : Convert.ToDecimal(record["AIBalance"]),
+            AIMonthlyQuota = record["AIMonthlyQuota"] != DBNull.Value ? Convert.ToDecimal(record["AIMonthlyQuota"]) : (decimal?)null
         };
 
         public List<SchoolInfo> GetAllSchools()
@@ -41,15 +43,15 @@ namespace DAL
             // Reads the whole table with no filter, so disabled schools (StatusId 0) are included.
             string sql = $"SELECT {SelectColumns} FROM SchoolInfo ORDER BY SchoolId";
             using (var reader = SQLHelper.GetReader(sql))
-                return reader.Cast<System.Data.IDataRecord>().Select(MapReader).ToList();
+                return reader.Cast<IDataRecord>().Select(MapReader).ToList();
         }
 
         public SchoolInfo GetSchoolById(int schoolId)
         {
             string sql = $"SELECT {SelectColumns} FROM SchoolInfo WHERE SchoolId=@SchoolId";
             // Returns null when no school has this id, and the first row when more than one does.
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter("@SchoolId", schoolId) };
-            using (var reader = SQLHelper.GetReader(sql, paramters))
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SchoolId", schoolId) };
+            using (var reader = SQLHelper.GetReader(sql, parameters))
                 return reader.Read() ? MapReader(reader) : null;
         }
 
@@ -63,12 +65,12 @@ namespace DAL
                            (@SchoolName, @SchoolShortName, @StatusId, @ScBeginDate, @SchEndDate, @AssessmentTotal, 0, @SchoolSupervision, @MaxEvaluators, @HeardName, 0)";
             // Missing values get defaults: StatusId 1, ScBeginDate the current local time,
             // AssessmentTotal 0. Supervision and HeardName become empty strings, not NULL.
-            SqlParameter[] paramters = new SqlParameter[]
+            SqlParameter[] parameters = new SqlParameter[]
             {
                 new SqlParameter("@SchoolName", model.SchoolName),
                 new SqlParameter("@SchoolShortName", model.SchoolShortName),
                 new SqlParameter("@StatusId", model.StatusId ?? 1),
-                new SqlParameter("@ScBeginDate", model.ScBeginDate ?? System.DateTime.Now),
+                new SqlParameter("@ScBeginDate", model.ScBeginDate ?? DateTime.Now),
                 new SqlParameter("@SchEndDate", model.SchEndDate),
                 new SqlParameter("@AssessmentTotal", model.AssessmentTotal ?? 0),
                 new SqlParameter("@SchoolSupervision", model.SchoolSupervision ?? string.Empty),
@@ -76,7 +78,7 @@ namespace DAL
                 new SqlParameter("@HeardName", model.HeardName ?? string.Empty)
             };
             // Returns the affected row count, not the new SchoolId.
-            return SQLHelper.Update(sql, paramters);
+            return SQLHelper.Update(sql, parameters);
         }
 
         public int UpdateSchool(SchoolInfo model)
@@ -90,12 +92,12 @@ namespace DAL
                            WHERE SchoolId=@SchoolId";
             // The same null defaults as on insert apply. A model loaded with a null ScBeginDate
             // gets the current time written back on save.
-            SqlParameter[] paramters = new SqlParameter[]
+            SqlParameter[] parameters = new SqlParameter[]
             {
                 new SqlParameter("@SchoolName", model.SchoolName),
                 new SqlParameter("@SchoolShortName", model.SchoolShortName),
                 new SqlParameter("@StatusId", model.StatusId ?? 1),
-                new SqlParameter("@ScBeginDate", model.ScBeginDate ?? System.DateTime.Now),
+                new SqlParameter("@ScBeginDate", model.ScBeginDate ?? DateTime.Now),
                 new SqlParameter("@SchEndDate", model.SchEndDate),
                 new SqlParameter("@AssessmentTotal", model.AssessmentTotal ?? 0),
                 new SqlParameter("@SchoolSupervision", model.SchoolSupervision ?? string.Empty),
@@ -103,31 +105,31 @@ namespace DAL
                 new SqlParameter("@HeardName", model.HeardName ?? string.Empty),
                 new SqlParameter("@SchoolId", model.SchoolId)
             };
-            return SQLHelper.Update(sql, paramters);
+            return SQLHelper.Update(sql, parameters);
         }
 
-        public int UpdateSchoolLimits(int schoolId, int assessmentTotal, int maxEvaluators, System.DateTime schEndDate)
+        public int UpdateSchoolLimits(int schoolId, int assessmentTotal, int maxEvaluators, DateTime schEndDate)
         {
             // Changes only the three limit columns. Every other field, including usage and credit,
             // stays as it is.
             string sql = @"UPDATE SchoolInfo SET AssessmentTotal=@AssessmentTotal, MaxEvaluators=@MaxEvaluators, SchEndDate=@SchEndDate
                            WHERE SchoolId=@SchoolId";
-            SqlParameter[] paramters = new SqlParameter[]
+            SqlParameter[] parameters = new SqlParameter[]
             {
                 new SqlParameter("@AssessmentTotal", assessmentTotal),
                 new SqlParameter("@MaxEvaluators", maxEvaluators),
                 new SqlParameter("@SchEndDate", schEndDate),
                 new SqlParameter("@SchoolId", schoolId)
             };
-            return SQLHelper.Update(sql, paramters);
+            return SQLHelper.Update(sql, parameters);
         }
 
         public int DisableSchool(int schoolId)
         {
             // Sets the status to 0 and keeps the row, unlike DeleteSchool.
             string sql = "UPDATE SchoolInfo SET StatusId=0 WHERE SchoolId=@SchoolId";
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter("@SchoolId", schoolId) };
-            return SQLHelper.Update(sql, paramters);
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SchoolId", schoolId) };
+            return SQLHelper.Update(sql, parameters);
         }
 
         public int DeleteSchool(int schoolId)
@@ -135,8 +137,8 @@ namespace DAL
             // Removes the row outright. Whether related students or records block this or cascade
             // is decided by the database.
             string sql = "DELETE FROM SchoolInfo WHERE SchoolId=@SchoolId";
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter("@SchoolId", schoolId) };
-            return SQLHelper.Update(sql, paramters);
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@SchoolId", schoolId) };
+            return SQLHelper.Update(sql, parameters);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace DAL
                             ELSE
                               SELECT -1";
             // Each model value is passed as it stands; a null optional text is sent as DBNull.
-            SqlParameter[] paramters = new SqlParameter[] {
+            SqlParameter[] parameters = new SqlParameter[] {
                 new SqlParameter{ParameterName="@SchoolId",Value=model.SchoolId},
                 new SqlParameter{ParameterName="@StudentName",Value=model.StudentName},
                 new SqlParameter{ParameterName="@Birthday",Value=model.Birthday},
@@ -38,7 +38,7 @@ namespace DAL
             // A duplicate name changes no rows, so this returns 0 or -1 depending on how
             // SQLHelper.Update reports a batch with no row changes. Callers should treat any value
             // other than 1 as not saved.
-            return SQLHelper.Update(sql, paramters);
+            return SQLHelper.Update(sql, parameters);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace DAL
                            SELECT -1";
             // Includes @SchoolId even though only the check uses it, so the name is compared
             // within the student's school.
-            SqlParameter[] paramters = new SqlParameter[] {
+            SqlParameter[] parameters = new SqlParameter[] {
                 new SqlParameter{ParameterName="@SchoolId",Value=model.SchoolId},
                 new SqlParameter{ParameterName="@StudentName",Value=model.StudentName},
                 new SqlParameter{ParameterName="@Birthday",Value=model.Birthday},
@@ -69,7 +69,7 @@ namespace DAL
                 new SqlParameter{ParameterName="@StudentId",Value=model.StudentId}
             };
             // Returns the same not-saved results as the insert when the name is taken.
-            return SQLHelper.Update(sql, paramters);
+            return SQLHelper.Update(sql, parameters);
         }
 
         /// <summary>
@@ -80,8 +80,8 @@ namespace DAL
             // Deletes by id alone, with no school check. Callers must confirm the student belongs
             // to the caller's school first.
             string sql = "DELETE FROM StudentInfo WHERE StudentId=@StudentId";
-            SqlParameter[] paramters = new SqlParameter[] { new SqlParameter { ParameterName = "@StudentId", Value = primaryKey } };
-            return SQLHelper.Update(sql, paramters);
+            SqlParameter[] parameters = new SqlParameter[] { new SqlParameter { ParameterName = "@StudentId", Value = primaryKey } };
+            return SQLHelper.Update(sql, parameters);
         }
 
         /// <summary>
@@ -95,11 +95,11 @@ namespace DAL
                        WHERE SchoolId=@SchoolId And StudentName Like @StudentName";
             // If studentName is null, the concatenation still gives "%%", so null behaves like
             // empty.
-            SqlParameter[] paramters = new SqlParameter[] {
+            SqlParameter[] parameters = new SqlParameter[] {
                 new SqlParameter{ParameterName="@SchoolId",Value=schoolId},
                 new SqlParameter{ParameterName="@StudentName",Value="%"+studentName+"%"}
             };
-            using (var reader = SQLHelper.GetReader(sql, paramters))
+            using (var reader = SQLHelper.GetReader(sql, parameters))
             {
                 // This mapping converts CreationTime and StatusId without a null check, unlike
                 // GetStudentInfoById, so a NULL in either column throws here.
@@ -130,11 +130,11 @@ namespace DAL
             // Returns only students with the given status, with no name filter.
             string sql = @"SELECT StudentId,SchoolId,StudentName,Birthday,Gender,StudentType,ParentName,PhoneNumber,HomeAddress,CreationTime,LastEvaluationTime,StatusId,Remarks FROM StudentInfo
                            WHERE SchoolId=@SchoolId And StatusId = @StatusId";
-            SqlParameter[] paramters = new SqlParameter[] {
+            SqlParameter[] parameters = new SqlParameter[] {
                 new SqlParameter{ParameterName="@SchoolId",Value=schoolId},
                 new SqlParameter{ParameterName="@StatusId",Value=statusId}
             };
-            using (var reader = SQLHelper.GetReader(sql, paramters))
+            using (var reader = SQLHelper.GetReader(sql, parameters))
             {
                 return reader.Cast<System.Data.IDataRecord>().Select(record => new StudentInfo
                 {
@@ -165,11 +165,11 @@ namespace DAL
             string sql = @"SELECT TOP 1 StudentId,SchoolId,StudentName,Birthday,Gender,StudentType,ParentName,PhoneNumber,HomeAddress,CreationTime,LastEvaluationTime,StatusId,Remarks
                            FROM StudentInfo
                            WHERE StudentId=@StudentId AND SchoolId=@SchoolId";
-            SqlParameter[] paramters = new SqlParameter[] {
+            SqlParameter[] parameters = new SqlParameter[] {
                 new SqlParameter{ParameterName="@StudentId",Value=studentId},
                 new SqlParameter{ParameterName="@SchoolId",Value=schoolId}
             };
-            using (var reader = SQLHelper.GetReader(sql, paramters))
+            using (var reader = SQLHelper.GetReader(sql, parameters))
             {
                 // Returns null when no row matches. At most one row is read.
                 if (reader.Read())
