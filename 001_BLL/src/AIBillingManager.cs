@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using DAL;
@@ -53,12 +54,12 @@ namespace BLL
         {
             // A negative day count is treated as positive through Math.Abs, so -7 and 7 give the
             // same window.
-            var to   = System.DateTime.Now;
-            var from = to.AddDays(-System.Math.Abs(days));
+            var to   = DateTime.Now;
+            var from = to.AddDays(-Math.Abs(days));
             // The school filter runs in memory after this fetch, so over-fetch: maxRows 200 pulls
             // 600 rows, and maxRows 50 pulls the floor of 300. If other schools fill those rows,
             // fewer than maxRows may come back.
-            var all  = _debugLogService.GetPage(from, to, System.Math.Max(maxRows * 3, 300));
+            var all  = _debugLogService.GetPage(from, to, Math.Max(maxRows * 3, 300));
             // Entries with no SchoolId are always excluded.
             return all.Where(x => x.SchoolId.HasValue && x.SchoolId.Value == schoolId)
                       .OrderByDescending(x => x.CreatedAt)

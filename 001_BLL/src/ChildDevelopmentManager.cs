@@ -62,18 +62,18 @@ namespace BLL
         public List<Models.ChildDevelopment> GetIEPByEncodings(string cdEncodings)
         {
             List<Models.ChildDevelopment> cds = this.childdevelopmentService.GetChildDevelopmentByEncodings(cdEncodings);
-            List<Models.ChildDevelopment> GroupCDS = new List<ChildDevelopment>();
+            List<Models.ChildDevelopment> groupedCds = new List<ChildDevelopment>();
             foreach (var item in cds)
             {
-                var temp = GroupCDS.Find(x => x.CdField == item.CdField && x.CdStudy == item.CdStudy);
-                if (temp != null)
+                var group = groupedCds.Find(x => x.CdField == item.CdField && x.CdStudy == item.CdStudy);
+                if (group != null)
                 {
                     // The next number is the count of non-empty CRLF lines. For example, content
                     // with 2 lines gets "3. [...]". A CRLF inside a row's content would throw the
                     // numbering off.
-                    var conLine = temp.CdContent.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries).Length;
+                    var lineCount = group.CdContent.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries).Length;
                     // Later lines have no space after "]", unlike the first line.
-                    temp.CdContent += string.Format("\r\n{0}. [{1}]{2}",conLine+1, item.CdProject, item.CdContent);
+                    group.CdContent += string.Format("\r\n{0}. [{1}]{2}",lineCount+1, item.CdProject, item.CdContent);
                     continue;
                 }
                 var child = new ChildDevelopment
@@ -86,9 +86,9 @@ namespace BLL
                     BeginMonthAge = item.BeginMonthAge,
                     IsSelected = item.IsSelected
                 };
-                GroupCDS.Add(child);
+                groupedCds.Add(child);
             }
-            return GroupCDS;
+            return groupedCds;
         }
     }
 }

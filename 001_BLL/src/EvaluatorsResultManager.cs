@@ -72,7 +72,7 @@ namespace BLL
             var ages = this.service.GetAllOriginalScoreToAge(results);
             foreach (var result in ages)
             {
-                results.FirstOrDefault(b => b.Project == result.Pep3Field).AgeOfDevelopment = (decimal)result.MonthAge;
+                results.FirstOrDefault(b => b.Project == result.Pep3Field).AgeOfDevelopment = result.MonthAge;
             }
             // Developmental age is the plain mean of three subtests. For example, ages 24, 30 and
             // 36 give 30. The behaviour composite keeps whatever the lookup returned.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Models;
-using BLL;
 
 namespace BLL
 {
@@ -112,19 +111,19 @@ namespace BLL
                 var assessText = string.IsNullOrWhiteSpace(profile.AssessmentDate) ? "未填写" : profile.AssessmentDate;
                 var schoolText = string.IsNullOrWhiteSpace(request.SchoolName) ? "未填写" : request.SchoolName;
 
-                // Free-text values pass through HE; dates, durations and month age are formatted
+                // Free-text values pass through HtmlEncode; dates, durations and month age are formatted
                 // values and are inserted as they are.
                 sb.AppendFormat(@"<div class='iep-header'><div class='iep-title'>{0}个别化教育计划（IEP）</div><div class='iep-period'>{1} 至 {2}（{3} 个月）</div><div class='iep-meta'>性别：{4}，出生日期：{5}（ {6} 月），评估日期：{7}，机构名称：{8}</div><div class='iep-sessions'>训练形式：{9}</div></div>",
-                    HE(profile.ChildName),
+                    HtmlEncode(profile.ChildName),
                     request.PlanStartDate.ToString("yyyy-MM-dd"),
                     request.PlanEndDate.ToString("yyyy-MM-dd"),
                     request.PlanDurationMonths,
-                    HE(genderText),
-                    HE(birthText),
+                    HtmlEncode(genderText),
+                    HtmlEncode(birthText),
                     profile.AgeMonths,
-                    HE(assessText),
-                    HE(schoolText),
-                    HE(sessionsDesc));
+                    HtmlEncode(assessText),
+                    HtmlEncode(schoolText),
+                    HtmlEncode(sessionsDesc));
             }
 
             // With no domains the header is still returned as a complete document, and the
@@ -134,61 +133,61 @@ namespace BLL
             foreach (var domain in result.Domains)
             {
                 if (incAnyDomain)
-                    sb.AppendFormat("<h1>■ {0}</h1>", HE(domain.FieldName));
+                    sb.AppendFormat("<h1>■ {0}</h1>", HtmlEncode(domain.FieldName));
 
                 if (incDomain)
                 {
                     // 一、领域目标
-                    sb.Append("<div class='section'><h2>" + HE(secGoal) + "</h2>");
+                    sb.Append("<div class='section'><h2>" + HtmlEncode(secGoal) + "</h2>");
                     if (domain.DomainGoal != null)
                     {
                         if (!string.IsNullOrWhiteSpace(domain.DomainGoal.BaselineSkills))
-                            sb.AppendFormat("<p><b>基础技能：</b>{0}</p>", HE(domain.DomainGoal.BaselineSkills));
+                            sb.AppendFormat("<p><b>基础技能：</b>{0}</p>", HtmlEncode(domain.DomainGoal.BaselineSkills));
                         // The target list and its label are written whenever DomainGoal exists,
                         // even if the list is empty or null.
                         sb.Append("<p><b>本周期目标：</b></p><ul>");
                         foreach (var goal in domain.DomainGoal.TargetSkills ?? new List<string>())
-                            sb.AppendFormat("<li class='tag'>{0}</li>", HE(goal));
+                            sb.AppendFormat("<li class='tag'>{0}</li>", HtmlEncode(goal));
                         sb.Append("</ul>");
                         if (!string.IsNullOrWhiteSpace(domain.DomainGoal.GoalSummary))
-                            sb.AppendFormat("<p><b>总体描述：</b>{0}</p>", HE(domain.DomainGoal.GoalSummary));
+                            sb.AppendFormat("<p><b>总体描述：</b>{0}</p>", HtmlEncode(domain.DomainGoal.GoalSummary));
                     }
                     sb.Append("</div>");
 
                     // 二、总体训练内容
-                    sb.Append("<div class='section'><h2>" + HE(secContent) + "</h2>");
+                    sb.Append("<div class='section'><h2>" + HtmlEncode(secContent) + "</h2>");
                     // Task numbering restarts at 1 in each domain and counts only the tasks that
                     // are rendered.
                     int ti = 0;
                     foreach (var task in domain.TrainingContent ?? new List<IepTrainingTask>())
                     {
                         ti++;
-                        sb.AppendFormat("<br><h3>{0}. {1}</h3>", ti, HE(task.TaskName));
-                        sb.AppendFormat("<p style='color:#666;font-size:11px'>对应目标：{0}</p>", HE(task.TaskGoalLink));
+                        sb.AppendFormat("<br><h3>{0}. {1}</h3>", ti, HtmlEncode(task.TaskName));
+                        sb.AppendFormat("<p style='color:#666;font-size:11px'>对应目标：{0}</p>", HtmlEncode(task.TaskGoalLink));
                         // Null-conditional Count gives a null int, and comparing null > 0 is
                         // false, so a null list and an empty list both skip this block.
                         if (task.SpecificItems?.Count > 0)
                         {
                             sb.Append("<p><b>本周期训练项目清单：</b></p><ul>");
                             foreach (var item in task.SpecificItems)
-                                sb.AppendFormat("<li class='specific-item'>{0}</li>", HE(item));
+                                sb.AppendFormat("<li class='specific-item'>{0}</li>", HtmlEncode(item));
                             sb.Append("</ul>");
                         }
                         if (task.OperationSteps?.Count > 0)
                         {
                             sb.Append("<p><b>操作步骤：</b></p><ol class='steps-list'>");
                             foreach (var step in task.OperationSteps)
-                                sb.AppendFormat("<li>{0}</li>", HE(step));
+                                sb.AppendFormat("<li>{0}</li>", HtmlEncode(step));
                             sb.Append("</ol>");
                         }
                         // The goal link and the materials lines are always written, leaving an
                         // empty value when the source is null.
-                        sb.AppendFormat("<p><b>所需材料：</b>{0}</p>", HE(task.Materials));
+                        sb.AppendFormat("<p><b>所需材料：</b>{0}</p>", HtmlEncode(task.Materials));
                     }
                     sb.Append("</div>");
 
                     // 三、训练方法
-                    sb.Append("<div class='section'><h2>" + HE(secMeth) + "</h2>");
+                    sb.Append("<div class='section'><h2>" + HtmlEncode(secMeth) + "</h2>");
                     if (domain.TeachingMethod != null)
                     {
                         var m = domain.TeachingMethod;
@@ -200,7 +199,7 @@ namespace BLL
                     sb.Append("</div>");
 
                     // 四、训练建议
-                    sb.Append("<div class='section'><h2>" + HE(secAdv) + "</h2>");
+                    sb.Append("<div class='section'><h2>" + HtmlEncode(secAdv) + "</h2>");
                     if (domain.TrainingAdvice != null)
                     {
                         var m = domain.TrainingAdvice;
@@ -215,19 +214,19 @@ namespace BLL
                 if (incMonth)
                 {
                     // 五、月计划
-                    sb.Append("<div class='section section-months'><h2>" + HE(secMonth) + "</h2><div class='month-grid'>");
+                    sb.Append("<div class='section section-months'><h2>" + HtmlEncode(secMonth) + "</h2><div class='month-grid'>");
                     // MonthlyPlan is rendered in list order; MonthIndex is only displayed and is
                     // not used to sort or check.
                     foreach (var m in domain.MonthlyPlan ?? new List<IepMonthPlan>())
                     {
                         sb.AppendFormat("<div class='month-card'><div class='month-no'>第{0}月</div><div class='month-body'>", m.MonthIndex);
-                        sb.AppendFormat("<p><b>本月目标：</b>{0}</p>", HE(m.MonthGoal));
+                        sb.AppendFormat("<p><b>本月目标：</b>{0}</p>", HtmlEncode(m.MonthGoal));
                         if (!string.IsNullOrWhiteSpace(m.TargetCriteria))
-                            sb.AppendFormat("<p><b>达标标准：</b>{0}</p>", HE(m.TargetCriteria));
+                            sb.AppendFormat("<p><b>达标标准：</b>{0}</p>", HtmlEncode(m.TargetCriteria));
                         if (!string.IsNullOrWhiteSpace(m.DataRequirement))
-                            sb.AppendFormat("<p><b>数据记录：</b>{0}</p>", HE(m.DataRequirement));
+                            sb.AppendFormat("<p><b>数据记录：</b>{0}</p>", HtmlEncode(m.DataRequirement));
                         if (!string.IsNullOrWhiteSpace(m.ReviewNote))
-                            sb.AppendFormat("<p><b>月末回顾：</b>{0}</p>", HE(m.ReviewNote));
+                            sb.AppendFormat("<p><b>月末回顾：</b>{0}</p>", HtmlEncode(m.ReviewNote));
                         sb.Append("</div></div>");
                     }
                     sb.Append("</div></div>");
@@ -239,7 +238,7 @@ namespace BLL
             if (incSchedule && result.TrainingProgressSchedule != null && result.TrainingProgressSchedule.Count > 0)
             {
                 sb.Append("<h1>■ 训练进度安排</h1>");
-                sb.Append("<div class='section'><h2>" + HE(secSchedule) + "</h2>");
+                sb.Append("<div class='section'><h2>" + HtmlEncode(secSchedule) + "</h2>");
                 foreach (var month in result.TrainingProgressSchedule)
                 {
                     sb.Append("<div class='progress-month'>");
@@ -259,11 +258,11 @@ namespace BLL
                             {
                                 // Seq is printed as given. The numbering here comes from the data,
                                 // not from a counter.
-                                sb.AppendFormat("<p>{0}.[{1}]{2}：</p>", c.Seq, HE(c.Domain), HE(c.Goal));  // 序号+领域+目标标题
+                                sb.AppendFormat("<p>{0}.[{1}]{2}：</p>", c.Seq, HtmlEncode(c.Domain), HtmlEncode(c.Goal));  // 序号+领域+目标标题
                                 if (c.Checklist != null && c.Checklist.Count > 0)
                                 {
                                     sb.Append("<ul>");
-                                    foreach (var ck in c.Checklist) sb.AppendFormat("<li>{0}</li>", HE(ck));  // 具体项目
+                                    foreach (var ck in c.Checklist) sb.AppendFormat("<li>{0}</li>", HtmlEncode(ck));  // 具体项目
                                     sb.Append("</ul>");
                                 }
                             }
@@ -278,7 +277,7 @@ namespace BLL
                             foreach (var a in acts)
                             {
                                 var meta = new List<string>();
-                                if (!string.IsNullOrWhiteSpace(a.Form)) meta.Add(HE(a.Form.Trim()));   // 形式如"个训（游戏活动）"
+                                if (!string.IsNullOrWhiteSpace(a.Form)) meta.Add(HtmlEncode(a.Form.Trim()));   // 形式如"个训（游戏活动）"
                                 if (a.Minutes > 0) meta.Add(a.Minutes + "分钟");
                                 // Middle-dot-joined metadata, for example "（个训（游戏活动）·20分钟）". The
                                 // form is escaped when it is added.
@@ -286,15 +285,15 @@ namespace BLL
                                 // The references are joined first and escaped once as a whole, so
                                 // "；" separators pass through unchanged.
                                 string refText = a.ChecklistRefs != null && a.ChecklistRefs.Count > 0
-                                    ? "——完成：" + HE(string.Join("；", a.ChecklistRefs))
+                                    ? "——完成：" + HtmlEncode(string.Join("；", a.ChecklistRefs))
                                     : "";
-                                sb.AppendFormat("<li>{0}{1}{2}</li>", HE(a.Name), metaText, refText);
+                                sb.AppendFormat("<li>{0}{1}{2}</li>", HtmlEncode(a.Name), metaText, refText);
                             }
                             sb.Append("</ol>");
                         }
 
                         if (!string.IsNullOrWhiteSpace(week.CoverageNote))
-                            sb.AppendFormat("<p><b>覆盖说明：</b>{0}</p>", HE(week.CoverageNote));
+                            sb.AppendFormat("<p><b>覆盖说明：</b>{0}</p>", HtmlEncode(week.CoverageNote));
 
                         sb.Append("</div>");
                     }
@@ -314,7 +313,7 @@ namespace BLL
         private void RenderLabelValue(StringBuilder sb, string label, string value)
         {
             if (!string.IsNullOrWhiteSpace(value))
-                sb.AppendFormat("<p><b>{0}：</b>{1}</p>", HE(label), HE(value));
+                sb.AppendFormat("<p><b>{0}：</b>{1}</p>", HtmlEncode(label), HtmlEncode(value));
         }
 
         private static string ToChineseSectionTitle(int sectionNo, string title)
@@ -349,7 +348,7 @@ namespace BLL
         /// first so that entities produced later are not double-escaped. Quotes are not escaped, so
         /// the result is meant for element content, not attribute values.
         /// </summary>
-        private static string HE(string s)
+        private static string HtmlEncode(string s)
         {
             if (string.IsNullOrEmpty(s)) return "";
             // CRLF is replaced before a lone LF or CR so that one Windows line break becomes one

@@ -2,7 +2,6 @@ using DAL;
 using Models;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 
 namespace BLL
 {
@@ -39,8 +38,8 @@ namespace BLL
             // full-width characters must match the stored text.
             foreach (var order in GetEvaluationOrder())
             {
-                var itemDada = evaluationResults.FirstOrDefault(x => x.Project == order.Key);
-                if (itemDada == null)
+                var itemData = evaluationResults.FirstOrDefault(x => x.Project == order.Key);
+                if (itemData == null)
                 {
                     // An area with no stored results gets a zero row so callers always see all ten
                     // areas.
@@ -56,7 +55,7 @@ namespace BLL
                 {
                     // Only the first matching row gets its Order set; any later duplicates keep
                     // the Order they came with.
-                    itemDada.Order = order.Value;
+                    itemData.Order = order.Value;
                 }
             }
             // Rows whose Project matches no key keep their incoming Order and sort among the fixed
