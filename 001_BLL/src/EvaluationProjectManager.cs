@@ -1,7 +1,6 @@
 namespace BLL
 {
     using DAL;
-    using Models;
 
     /// <summary>
     /// EvaluationProjectManager

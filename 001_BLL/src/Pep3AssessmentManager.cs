@@ -2,7 +2,6 @@ namespace BLL
 {
     using System.Collections.Generic;
     using DAL;
-    using Models;
 
     /// <summary>
     /// Pep3AssessmentManager
