@@ -1,8 +1,5 @@
 using System;
 using Microsoft.Office.Interop.Excel;
-using System.Windows.Forms;
-using BLL;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace Pep3IepSystem
 {

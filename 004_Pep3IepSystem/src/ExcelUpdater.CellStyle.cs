@@ -1,8 +1,6 @@
 using System;
 using Excel = Microsoft.Office.Interop.Excel;
-using System.Windows.Forms;
 using Models;
-using BLL;
 
 namespace Pep3IepSystem
 {

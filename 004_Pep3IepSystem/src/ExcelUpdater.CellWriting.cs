@@ -1,13 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Web;
-using System.Windows.Forms;
-using System.Web.Caching;
-using BLL;
 using Models;
-using System.IO.Compression;
 
 namespace Pep3IepSystem
 {

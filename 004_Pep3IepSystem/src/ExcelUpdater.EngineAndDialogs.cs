@@ -47,7 +47,7 @@ namespace Pep3IepSystem
         {
             app = null;
             engineName = string.Empty;
-            var progIds = new List<string>();
+            var failures = new List<string>();
             bool hasAnyRegistered = false;
 
             var defaultProgIds = new[] { "Excel.Application", "Ket.Application" };
@@ -88,7 +88,7 @@ namespace Pep3IepSystem
                     }
                     if (type == null)
                     {
-                        progIds.Add($"{progId}: 未注册");
+                        failures.Add($"{progId}: 未注册");
                         continue;
                     }
 
@@ -126,12 +126,12 @@ namespace Pep3IepSystem
                 }
                 catch (Exception ex)
                 {
-                    progIds.Add($"{progId}: {ex.Message}");
+                    failures.Add($"{progId}: {ex.Message}");
                 }
             }
 
             // Example: "Excel.Application: 未注册 | Ket.Application: <exception message>".
-            errorDetail = string.Join(" | ", progIds);
+            errorDetail = string.Join(" | ", failures);
             // This is true only when no ProgID was registered. A start failure on any registered
             // engine makes it false.
             allEnginesUnregistered = !hasAnyRegistered;

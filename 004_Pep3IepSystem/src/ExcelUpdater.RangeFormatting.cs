@@ -1,5 +1,4 @@
 using Microsoft.Office.Interop.Excel;
-using excel = Microsoft.Office.Interop.Excel;
 
 namespace Pep3IepSystem
 {

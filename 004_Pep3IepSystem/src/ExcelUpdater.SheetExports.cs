@@ -5,8 +5,8 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Excel = Microsoft.Office.Interop.Excel;
 using Models;
-using System.Text.RegularExpressions;
 using System.Linq;
+using System.Text.RegularExpressions;
  
 
 namespace Pep3IepSystem
@@ -65,9 +65,9 @@ namespace Pep3IepSystem
                 // too. The collect and finalizer wait then let the hidden Excel process exit.
                 if (workbook != null) workbook.Close(false);
                 excelApp.Quit();
-                if (worksheet != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
-                if (workbook != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                if (worksheet != null) Marshal.ReleaseComObject(worksheet);
+                if (workbook != null) Marshal.ReleaseComObject(workbook);
+                Marshal.ReleaseComObject(excelApp);
                 worksheet = null;
                 workbook = null;
                 excelApp = null;
@@ -153,7 +153,7 @@ namespace Pep3IepSystem
                     int absRow = sorted[i].rowIndex;
                     string cellNoRaw = (sorted[i].cellNo ?? "").Trim();
                     // Only the first two digit groups count, and a missing group becomes 0.
-                    var nums = System.Text.RegularExpressions.Regex.Matches(cellNoRaw, "\\d+");
+                    var nums = Regex.Matches(cellNoRaw, "\\d+");
                     string firstStr = nums.Count > 0 ? nums[0].Value : "";  // 往下是下一个：15
                     string secondStr = nums.Count > 1 ? nums[1].Value : ""; // 往上是上一个：14
                     int cellNoFirst = int.TryParse(firstStr, out int a) ? a : 0;
@@ -163,7 +163,7 @@ namespace Pep3IepSystem
                     if (i + 1 < sorted.Count)
                     {
                         var nextCellNo = (sorted[i + 1].cellNo ?? "").Trim();
-                        var nextNums = System.Text.RegularExpressions.Regex.Matches(nextCellNo, "\\d+");
+                        var nextNums = Regex.Matches(nextCellNo, "\\d+");
                         string nextSecondStr = nextNums.Count > 1 ? nextNums[1].Value : "";
                         nextRowNo = int.TryParse(nextSecondStr, out int c) ? c : 0;
                     }
@@ -188,19 +188,18 @@ namespace Pep3IepSystem
                     List<string> bList = new List<string>();
                     for (int j = startRow; j <= endRow; j++)
                     {
-                        int cellRow = j ;
                         var cells = worksheet.Cells;
                         // The column A marker picks the handling. "[i]" (any case, optional
                         // spaces) copies D/E/F and the B note. Letters-only text other than a bare
                         // "Ai" is checked next. "Ai" and text like "Ai2" fall through to the last
                         // branch. A number or date in column A is read as its text.
-                        string val = cells[cellRow, 1].Value?.ToString();
-                        if (System.Text.RegularExpressions.Regex.IsMatch(val ?? "", @"^\[\s*i\s*\]$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        string val = cells[j, 1].Value?.ToString();
+                        if (Regex.IsMatch(val ?? "", @"^\[\s*i\s*\]$", RegexOptions.IgnoreCase))
                         {
-                            string unit = cells[cellRow, firstCol + 1].Value != null ? cells[cellRow, firstCol + 1].Value.ToString() : "";
-                            string category = cells[cellRow, firstCol + 2].Value != null ? cells[cellRow, firstCol + 2].Value.ToString() : "";
-                            string skill = cells[cellRow, firstCol + 3].Value != null ? cells[cellRow, firstCol + 3].Value.ToString() : "";
-                            string note = ReadChar(cells[cellRow, 2].Value);
+                            string unit = cells[j, firstCol + 1].Value != null ? cells[j, firstCol + 1].Value.ToString() : "";
+                            string category = cells[j, firstCol + 2].Value != null ? cells[j, firstCol + 2].Value.ToString() : "";
+                            string skill = cells[j, firstCol + 3].Value != null ? cells[j, firstCol + 3].Value.ToString() : "";
+                            string note = ReadChar(cells[j, 2].Value);
 
                             // A one-row block writes into its own row directly.
                             if (j == startRow && j == endRow) 
@@ -230,25 +229,21 @@ namespace Pep3IepSystem
                             // The marker is cleared so it does not appear in the saved file or the
                             // PDF.
                             worksheet.Cells[j, 1].Value = "";
-                        }else if (System.Text.RegularExpressions.Regex.IsMatch(val ?? "", @"^(?![Aa][Ii]$)[a-zA-Z]+$"))
+                        }else if (Regex.IsMatch(val ?? "", @"^(?![Aa][Ii]$)[a-zA-Z]+$"))
                         {
                             //B列
                             //找到第一个类似于Ai的字符串的行记录为rowRecord
                             WriteCell(worksheet, cells[j, firstCol + 4], val);
                             for (int k = rowRecord+1; k <= endRow; k++)
                             {
-                                int cellRowNext = k  ;
-                                var cellsNext = worksheet.Cells;
-                                string valNext = cellsNext[cellRowNext, 1].Value?.ToString();
+                                string valNext = cells[k, 1].Value?.ToString();
                                 if(valNext == "Ai")
                                 {
-                                    for (int m = cellRowNext;  ; m++)
+                                    for (int m = k;  ; m++)
                                     {
-                                        int cellRow1 = m;
-                                        var cells1 = worksheet.Cells;
-                                        string val1 = cells1[cellRow1, 1].Value?.ToString();
+                                        string valScan = cells[m, 1].Value?.ToString();
                                         WriteCell(worksheet, cells[k+1, firstCol + 4], val);
-                                        if (val1 == "Aii"||val1 == null)
+                                        if (valScan == "Aii"||valScan == null)
                                         {
                                             rowRecord = k;
                                             break;
@@ -257,9 +252,9 @@ namespace Pep3IepSystem
                                 }
                             }
 
-                        }else if (System.Text.RegularExpressions.Regex.IsMatch(val ?? "", @"Ai(\d*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        }else if (Regex.IsMatch(val ?? "", @"Ai(\d*)", RegexOptions.IgnoreCase))
                         {
-                            var match = System.Text.RegularExpressions.Regex.Match(val ?? "", @"Ai(\d*)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                            var match = Regex.Match(val ?? "", @"Ai(\d*)", RegexOptions.IgnoreCase);
                             string indexStr = match.Groups[1].Value;
                             // "Ai" and "Ai1" both select index 0, and "Ai3" selects index 2.
                             int currentIndex = string.IsNullOrEmpty(indexStr) ? 0 : int.Parse(indexStr) - 1;
@@ -321,9 +316,9 @@ namespace Pep3IepSystem
                 {
                     excelApp.Quit();
                 }
-                if (worksheet != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
-                if (workbook != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
-                if (excelApp != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                if (worksheet != null) Marshal.ReleaseComObject(worksheet);
+                if (workbook != null) Marshal.ReleaseComObject(workbook);
+                if (excelApp != null) Marshal.ReleaseComObject(excelApp);
 
                 GC.Collect();
                 GC.WaitForPendingFinalizers();

@@ -70,11 +70,11 @@ namespace Pep3IepSystem
 
                 // 创建Excel应用
                 string engineName;
-                string sessionId;
-                bool usedOfficeEngine;
-                if (!TryCreateSpreadsheetApp(out excelApp, out engineName, out sessionId, out usedOfficeEngine))
+                string errorDetail;
+                bool allEnginesUnregistered;
+                if (!TryCreateSpreadsheetApp(out excelApp, out engineName, out errorDetail, out allEnginesUnregistered))
                 {
-                    ShowEngineUnavailableMessage(usedOfficeEngine, sessionId);
+                    ShowEngineUnavailableMessage(allEnginesUnregistered, errorDetail);
                     return;
                 }
 

@@ -1,13 +1,5 @@
-using System.Data;
-using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
-using Microsoft.CSharp.RuntimeBinder;
-using System.Security.Principal;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
-using System.Security.Cryptography;
-using DataTable = System.Data.DataTable;
 
 namespace Pep3IepSystem
 {
@@ -53,25 +45,25 @@ namespace Pep3IepSystem
             // caught inside, so none escapes the task.
             Task.Run(delegate
             {
-                dynamic pooledShell = null;
+                dynamic app = null;
                 try
                 {
                     string progId;
-                    string toolName;
-                    bool toolUsesBrokeredActivation;
-                    if (TryCreateSpreadsheetApp(out pooledShell, out progId, out toolName, out toolUsesBrokeredActivation))
+                    string errorDetail;
+                    bool allEnginesUnregistered;
+                    if (TryCreateSpreadsheetApp(out app, out progId, out errorDetail, out allEnginesUnregistered))
                     {
                         // Quit has its own try so that a failing Quit still lets the finally
                         // release the instance.
-                        try { pooledShell.Quit(); } catch { }
+                        try { app.Quit(); } catch { }
                     }
                 }
                 catch { }
                 finally
                 {
-                    // This runs whether or not creation succeeded, so pooledShell may still be
+                    // This runs whether or not creation succeeded, so app may still be
                     // null here.
-                    ReleaseComObjectSafe(pooledShell);
+                    ReleaseComObjectSafe(app);
                 }
             });
         }
@@ -84,8 +76,8 @@ namespace Pep3IepSystem
             _defaultFileName = defaultFileName;
             _sheetName = sheetName;
             _headerName = headerName;
-            _startPage = startPage; // Now arg 5
-            _endPage = endPage;     // Now arg 6
+            _startPage = startPage;
+            _endPage = endPage;
         }
         #endregion Constructors
     }
