@@ -300,13 +300,13 @@ namespace Pep3IepSystem
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            List<Pep3EvaluationRecord> records1 = GetRecords();
+            List<Pep3EvaluationRecord> records = GetRecords();
             // Loaded records left with no score and no behaviours ("0" or null) are sent in the
             // same batch, so the clearings made here are saved too, unless the batch already holds
             // a new record for the item.
-            List<Pep3EvaluationRecord> records2 = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null && !records1.Exists(r => r.PeCode == b.PeCode));
-            records1.AddRange(records2);
-            if (objPep3EvaluationRecordManager.InsertOrUpdateRecord(records1))
+            List<Pep3EvaluationRecord> emptiedRecords = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null && !records.Exists(r => r.PeCode == b.PeCode));
+            records.AddRange(emptiedRecords);
+            if (objPep3EvaluationRecordManager.InsertOrUpdateRecord(records))
             {
                 MessageBox.Show("保存成功！");
                 this.Close();

@@ -57,13 +57,13 @@ namespace Pep3IepSystem
                                     Pep3EvaluationRecord record = records.FirstOrDefault(b => b.PeCode == rad.Tag.ToString());
                                     if (record != null && !string.IsNullOrEmpty(record.PerformanceValue))
                                     {
-                                        RadioButton rad2 = (RadioButton)rad;
+                                        RadioButton radioButton = (RadioButton)rad;
                                         // The character after the six-character name prefix gives
                                         // the flag position: rad1083 gives "3", index 2, the third
                                         // character of PerformanceValue. This holds only for
                                         // three-digit item numbers in the name.
-                                        int index = Convert.ToInt32(rad2.Name.Substring(6)) - 1;
-                                        rad2.Checked = record.PerformanceValue.Substring(index, 1) == "1";
+                                        int index = Convert.ToInt32(radioButton.Name.Substring(6)) - 1;
+                                        radioButton.Checked = record.PerformanceValue.Substring(index, 1) == "1";
                                     }
                                 }
                             }
@@ -125,23 +125,23 @@ namespace Pep3IepSystem
                     {
                         if (item is ComboBox)
                         {
-                            ComboBox ck = (ComboBox)item;
+                            ComboBox comboBox = (ComboBox)item;
                             // Only the first two entries become RecordValue 0 or 1. The third
                             // entry and no selection (-1) fall to the else branch, which clears
                             // RecordValue on the loaded record instead of adding one.
-                            if (ck.SelectedIndex == 0 || ck.SelectedIndex == 1)
+                            if (comboBox.SelectedIndex == 0 || comboBox.SelectedIndex == 1)
                             {
                                 Pep3EvaluationRecord record = new Pep3EvaluationRecord
                                 {
                                     AssessmentId = AssessmentId,
-                                    PeCode = ck.Tag.ToString(),
-                                    RecordValue = ck.SelectedIndex
+                                    PeCode = comboBox.Tag.ToString(),
+                                    RecordValue = comboBox.SelectedIndex
                                 };
                                 records.Add(record);
                             }
                             else
                             {
-                                Pep3EvaluationRecord record = pep3EvaluationRecords.FirstOrDefault(b => b.PeCode == ck.Tag.ToString());
+                                Pep3EvaluationRecord record = pep3EvaluationRecords.FirstOrDefault(b => b.PeCode == comboBox.Tag.ToString());
                                 if (record != null)
                                 {
                                     record.RecordValue = null;
@@ -506,12 +506,12 @@ namespace Pep3IepSystem
             // bits on the loaded records, and only the emptied ones match this filter afterwards.
             // They are added so these items go to InsertOrUpdateRecord together with the edited
             // ones, except items that already have a new record in the batch.
-            var data = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null && !records.Exists(r => r.PeCode == b.PeCode));
-            records.AddRange(data);
-            bool flag = objPep3EvaluationRecordManager.InsertOrUpdateRecord(records);
+            var emptiedRecords = pep3EvaluationRecords.FindAll(b => (b.PerformanceValue == null || b.PerformanceValue == "0") && b.RecordValue == null && !records.Exists(r => r.PeCode == b.PeCode));
+            records.AddRange(emptiedRecords);
+            bool saved = objPep3EvaluationRecordManager.InsertOrUpdateRecord(records);
 
             // The form closes only on success. On failure it stays open with the entered values.
-            if (flag == true)
+            if (saved)
             {
                 MessageBox.Show("保存成功！");
                 this.Close();

@@ -295,34 +295,34 @@ namespace Pep3IepSystem
                         }
                         else if (item is Panel)
                         {
-                            string per_text = "";
+                            string performanceValue = "";
 
                             string[] strs = new string[item.Controls.Count];
-                            string strText = "";
+                            string performanceText = "";
                             foreach (var rad in item.Controls)
                             {
                                 if (rad is RadioButton)
                                 {
                                     var i = Convert.ToInt32(((RadioButton)rad).Name.Substring(6)) - 1;
                                     strs[i] = ((RadioButton)rad).Checked ? "1" : "0";
-                                    strText += ((RadioButton)rad).Checked ? ((RadioButton)rad).Text : "";
+                                    performanceText += ((RadioButton)rad).Checked ? ((RadioButton)rad).Text : "";
                                 }
                             }
                             // Only the names ending in 1 and 2 are read, so each panel must hold
                             // exactly those two radio buttons. "00" means neither is chosen and
                             // clears the stored value.
-                            per_text = strs[0] + strs[1];
+                            performanceValue = strs[0] + strs[1];
 
-                            // Radio buttons in one panel exclude each other, so strText holds at
+                            // Radio buttons in one panel exclude each other, so performanceText holds at
                             // most one caption.
-                            if (per_text != "00")
+                            if (performanceValue != "00")
                             {
                                 var r = records.FirstOrDefault(b => b.PeCode == item.Tag.ToString());
                                 if (r != null)
                                 {
                                     var result = Convert.ToInt32(r.PerformanceValue);
-                                    r.PerformanceValue = per_text;
-                                    r.PerformanceText = strText;
+                                    r.PerformanceValue = performanceValue;
+                                    r.PerformanceText = performanceText;
                                 }
                                 else
                                 {
@@ -330,8 +330,8 @@ namespace Pep3IepSystem
                                     {
                                         AssessmentId = AssessmentId,
                                         PeCode = item.Tag.ToString(),
-                                        PerformanceValue = per_text,
-                                        PerformanceText = strText
+                                        PerformanceValue = performanceValue,
+                                        PerformanceText = performanceText
                                     };
 
                                     records.Add(model);
@@ -358,12 +358,12 @@ namespace Pep3IepSystem
         {
             var records = GetRecords();
             // 将未填写内容保存
-            List<Pep3EvaluationRecord> records1 = pep3EvaluationRecords.FindAll(b =>
+            List<Pep3EvaluationRecord> emptiedRecords = pep3EvaluationRecords.FindAll(b =>
                  ((b.PerformanceValue == null || b.PerformanceValue == "0")) && b.RecordValue == null && !records.Exists(r => r.PeCode == b.PeCode));
             // This adds the loaded records that have lost their rating and whose value is null or
             // "0" after every box was unchecked, so they are saved blank, unless the batch already
             // holds a new record for the item.
-            records.AddRange(records1);
+            records.AddRange(emptiedRecords);
             if (objPep3EvaluationRecordManager.InsertOrUpdateRecord(records))
             {
                 MessageBox.Show("保存成功！");

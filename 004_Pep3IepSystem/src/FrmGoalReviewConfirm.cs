@@ -165,7 +165,7 @@ namespace Pep3IepSystem
             }
 
             // A read-only multiline text box lets staff select, copy and scroll the text.
-            var lblInfo = new TextBox
+            var txtInfo = new TextBox
             {
                 Dock = DockStyle.Fill,
                 Multiline = true,
@@ -176,7 +176,7 @@ namespace Pep3IepSystem
                 Text = sb.ToString()
             };
 
-            panel.Controls.Add(lblInfo);
+            panel.Controls.Add(txtInfo);
             tab.Controls.Add(panel);
             tabControl.TabPages.Add(tab);
         }

@@ -19,17 +19,16 @@ namespace Pep3IepSystem
         /// The manager fields are set only by EnsureManagers. Any path that uses them must call it
         /// first.
         /// </summary>
-        private Pep3IepPlanGenerationManager _manager;  // 延迟初始化，度析器访问 null 防防
+        private Pep3IepPlanGenerationManager _manager;  // 延迟初始化，设计器访问时为 null
         private IepPlanHtmlRenderer          _htmlRenderer;
         private IepPlanPdfRenderer           _pdfRenderer;
         private AIPlanManageManager          _planManager;
 
-        // 延迟初始化：避免度析器访问 new BLL.* 导致设计器崩溃
+        // 延迟初始化：避免设计器访问 new BLL.* 导致设计器崩溃
         private void EnsureManagers()
         {
-            // Only _manager is checked, so the four managers must always be created together. The
-            // cast to object avoids any overloaded == operator.
-            if ((object)_manager != null) return;
+            // Only _manager is checked, so the four managers must always be created together.
+            if (_manager != null) return;
             _manager      = new Pep3IepPlanGenerationManager();
             _htmlRenderer = new IepPlanHtmlRenderer();
             _pdfRenderer  = new IepPlanPdfRenderer();
@@ -85,7 +84,7 @@ namespace Pep3IepSystem
         private void FrmIepPlanGenerator_Load(object sender, EventArgs e)
         {
             // Returning here keeps the designer from creating business-layer objects.
-            if (this.DesignMode) return;  // 度析器模式直接返回，防防闪退
+            if (this.DesignMode) return;  // 设计器模式直接返回，防止闪退
             EnsureManagers();
             nudIndividual.Value = 1;
             nudGroup.Value      = 1;
@@ -100,7 +99,7 @@ namespace Pep3IepSystem
 
         private void RemoveGoalReviewCaptionBox(Control captionBox)
         {
-            if ((object)captionBox == null)
+            if (captionBox == null)
                 return;
 
             Control host = captionBox.Parent;
@@ -127,7 +126,7 @@ namespace Pep3IepSystem
             {
                 decimal defaultZoom = NormalizePdfZoom(1.3M);
                 decimal savedZoom = LoadPdfZoomFromRegistry(defaultZoom);
-                domaniUpdown.Value = savedZoom;
+                nudPdfZoom.Value = savedZoom;
             }
             finally
             {
@@ -141,10 +140,10 @@ namespace Pep3IepSystem
         /// </summary>
         private decimal NormalizePdfZoom(decimal zoom)
         {
-            if (zoom < domaniUpdown.Minimum)
-                zoom = domaniUpdown.Minimum;
-            if (zoom > domaniUpdown.Maximum)
-                zoom = domaniUpdown.Maximum;
+            if (zoom < nudPdfZoom.Minimum)
+                zoom = nudPdfZoom.Minimum;
+            if (zoom > nudPdfZoom.Maximum)
+                zoom = nudPdfZoom.Maximum;
             return Math.Round(zoom, 1, MidpointRounding.AwayFromZero);
         }
 
@@ -157,12 +156,12 @@ namespace Pep3IepSystem
                     if (key == null)
                         return defaultZoom;
 
-                    object obj = key.GetValue(PdfZoomRegName, null);
-                    if (obj == null)
+                    object value = key.GetValue(PdfZoomRegName, null);
+                    if (value == null)
                         return defaultZoom;
 
                     decimal zoom;
-                    string text = Convert.ToString(obj);
+                    string text = Convert.ToString(value);
                     // The invariant format is tried first, which is how the value is saved. The
                     // current culture is the fallback, for example for "1,5" where a comma is the
                     // decimal separator.
@@ -208,7 +207,7 @@ namespace Pep3IepSystem
         {
             if (_loadingPdfZoom)
                 return;
-            SavePdfZoomToRegistry(NormalizePdfZoom(domaniUpdown.Value));
+            SavePdfZoomToRegistry(NormalizePdfZoom(nudPdfZoom.Value));
         }
 
         private void LoadPlanInfoLabel()
@@ -216,16 +215,16 @@ namespace Pep3IepSystem
             try
             {
                 EnsureManagers();
-                Pep3AssessmentManager assMgr = new Pep3AssessmentManager();
-                Pep3Assessment ass = assMgr.GetPep3AssessmentById(_assessmentId);
-                if ((object)ass == null) return;
+                Pep3AssessmentManager assessmentManager = new Pep3AssessmentManager();
+                Pep3Assessment assessment = assessmentManager.GetPep3AssessmentById(_assessmentId);
+                if (assessment == null) return;
 
-                string childName  = ass.StudentName ?? "";
-                string iepStart   = ass.IEPBeginDate.HasValue ? ass.IEPBeginDate.Value.ToString("yyyy-MM-dd") : "（未设置）";
+                string childName  = assessment.StudentName ?? "";
+                string iepStart   = assessment.IEPBeginDate.HasValue ? assessment.IEPBeginDate.Value.ToString("yyyy-MM-dd") : "（未设置）";
                 // IEPType is used as a number of months. The end date is the start date plus that
                 // many months, and an unset value shows as "（未设置）".
-                string iepEnd     = ass.IEPBeginDate.HasValue && ass.IEPType.HasValue ? ass.IEPBeginDate.Value.AddMonths(ass.IEPType.Value).ToString("yyyy-MM-dd") : "（未设置）";
-                int    monthSpan  = ass.IEPType.HasValue ? ass.IEPType.Value : 0;
+                string iepEnd     = assessment.IEPBeginDate.HasValue && assessment.IEPType.HasValue ? assessment.IEPBeginDate.Value.AddMonths(assessment.IEPType.Value).ToString("yyyy-MM-dd") : "（未设置）";
+                int    monthSpan  = assessment.IEPType.HasValue ? assessment.IEPType.Value : 0;
 
                 lblPlanInfo.Text = string.Format(
                     "儿童：{0}　　月龄：{1}月　　IEP周期：{2} 至 {3}（{4}个月）",
@@ -243,12 +242,12 @@ namespace Pep3IepSystem
             try
             {
                 var list = _planManager.GetPlanList(_assessmentId);
-                if ((object)list == null || list.Count == 0) return;
+                if (list == null || list.Count == 0) return;
 
                 // Only the first entry returned by GetPlanList is restored. The status line also
                 // reports how many versions exist.
                 var record = _planManager.GetPlanById(list[0].ID);
-                if ((object)record == null) return;
+                if (record == null) return;
 
                 IepPlanGenerateResult   result;
                 Pep3IepPlanGenerateRequest req;
@@ -257,7 +256,7 @@ namespace Pep3IepSystem
                 _currentRequest = req;
 
                 // 回填节次设置
-                if ((object)_currentRequest != null)
+                if (_currentRequest != null)
                 {
                     // Setting NumericUpDown.Value outside Minimum or Maximum throws, so stored
                     // values are clamped first. For example, 10 sessions per day becomes 8.
@@ -423,9 +422,9 @@ namespace Pep3IepSystem
                         }
 
                         SetGenerating(false);
-                        if ((object)result != null)
+                        if (result != null)
                         {
-                            if ((object)result.AdvicePatches != null && result.AdvicePatches.Count > 0)
+                            if (result.AdvicePatches != null && result.AdvicePatches.Count > 0)
                             {
                                 // A result with advice patches but no domains is treated as an
                                 // advice-only update. The patches are written onto the existing
@@ -433,9 +432,9 @@ namespace Pep3IepSystem
                                 // failed-task dialog and the auto-retry. If there is no current
                                 // plan with domains, this path is skipped and the normal handling
                                 // below runs.
-                                if ((object)result.Domains == null || result.Domains.Count == 0)
+                                if (result.Domains == null || result.Domains.Count == 0)
                                 {
-                                    if ((object)_currentResult?.Domains != null)
+                                    if (_currentResult?.Domains != null)
                                     {
                                         // Patches with a blank FieldName are skipped. Two patches
                                         // with the same FieldName make ToDictionary throw.
@@ -445,7 +444,7 @@ namespace Pep3IepSystem
                                         foreach (IepDomainPlan domainItem in _currentResult.Domains)
                                         {
                                             IepDomainAdvice patch;
-                                            if ((object)domainItem != null &&
+                                            if (domainItem != null &&
                                                 !string.IsNullOrWhiteSpace(domainItem.FieldName) &&
                                                 patchMap.TryGetValue(domainItem.FieldName, out patch))
                                             {
@@ -474,7 +473,7 @@ namespace Pep3IepSystem
                             }
 
                             // 仅在失败环节重试模式下保留旧数据，避免已生成领域被覆盖
-                            if (isRetryMissing && (object)_currentResult != null && (object)_currentResult.Domains != null)
+                            if (isRetryMissing && _currentResult != null && _currentResult.Domains != null)
                             {
                                 // The merge is keyed by FieldName. Old domains go in first and
                                 // retried domains overwrite them. Any domain with a null entry or
@@ -482,28 +481,28 @@ namespace Pep3IepSystem
                                 var mergedDomainMap = new Dictionary<string, IepDomainPlan>();
                                 foreach (IepDomainPlan oldDomain in _currentResult.Domains)
                                 {
-                                    if ((object)oldDomain != null && !string.IsNullOrWhiteSpace(oldDomain.FieldName))
+                                    if (oldDomain != null && !string.IsNullOrWhiteSpace(oldDomain.FieldName))
                                         mergedDomainMap[oldDomain.FieldName] = oldDomain;
                                 }
 
-                                if ((object)result.Domains != null)
+                                if (result.Domains != null)
                                 {
                                     foreach (IepDomainPlan newDomain in result.Domains)
                                     {
-                                        if ((object)newDomain == null || string.IsNullOrWhiteSpace(newDomain.FieldName))
+                                        if (newDomain == null || string.IsNullOrWhiteSpace(newDomain.FieldName))
                                             continue;
 
                                         IepDomainPlan oldDomain;
                                         if (mergedDomainMap.TryGetValue(newDomain.FieldName, out oldDomain))
                                         {
                                             // 重试批次的领域详情保留原有丰富内容；若新领域详情教学意见为空，则回填。
-                                            if ((object)oldDomain?.TrainingAdvice != null)
+                                            if (oldDomain?.TrainingAdvice != null)
                                             {
                                                 // Old advice is carried over only when the new
                                                 // advice is null or all four of its fields are
                                                 // blank. One non-blank field is enough to keep the
                                                 // new advice.
-                                                if ((object)newDomain.TrainingAdvice == null ||
+                                                if (newDomain.TrainingAdvice == null ||
                                                     (string.IsNullOrWhiteSpace(newDomain.TrainingAdvice.ClinicalNotes) &&
                                                      string.IsNullOrWhiteSpace(newDomain.TrainingAdvice.ParentGuidance) &&
                                                      string.IsNullOrWhiteSpace(newDomain.TrainingAdvice.AdjustmentTriggers) &&
@@ -519,7 +518,7 @@ namespace Pep3IepSystem
                                 }
 
                                 List<IepDomainPlan> mergedDomains = mergedDomainMap.Values.ToList();
-                                if ((object)_currentRequest != null && (object)_currentRequest.DomainGoals != null)
+                                if (_currentRequest != null && _currentRequest.DomainGoals != null)
                                 {
                                     List<string> goalOrder = _currentRequest.DomainGoals
                                         .Select(x => x.FieldName)
@@ -540,12 +539,12 @@ namespace Pep3IepSystem
                                 var mergedProgressMap = new Dictionary<int, IepProgressMonthPlan>();
                                 foreach (IepProgressMonthPlan oldMonth in (_currentResult.TrainingProgressSchedule ?? new List<IepProgressMonthPlan>()))
                                 {
-                                    if ((object)oldMonth != null && oldMonth.MonthIndex > 0)
+                                    if (oldMonth != null && oldMonth.MonthIndex > 0)
                                         mergedProgressMap[oldMonth.MonthIndex] = oldMonth;
                                 }
                                 foreach (IepProgressMonthPlan newMonth in (result.TrainingProgressSchedule ?? new List<IepProgressMonthPlan>()))
                                 {
-                                    if ((object)newMonth != null && newMonth.MonthIndex > 0)
+                                    if (newMonth != null && newMonth.MonthIndex > 0)
                                         mergedProgressMap[newMonth.MonthIndex] = newMonth;
                                 }
 
@@ -568,7 +567,7 @@ namespace Pep3IepSystem
                             }
                             // On a retry, the request from the first run is kept, and builtRequest
                             // is used only if there was no request yet.
-                            if ((object)_currentRequest == null)
+                            if (_currentRequest == null)
                                 _currentRequest = builtRequest;
 
                             string html = _htmlRenderer.Render(_currentResult, _currentRequest);
@@ -593,7 +592,7 @@ namespace Pep3IepSystem
                                     .Select(i =>
                                     {
                                         string reason = null;
-                                        if ((object)_failedDomainReasons != null && _failedDomainReasons.ContainsKey(i))
+                                        if (_failedDomainReasons != null && _failedDomainReasons.ContainsKey(i))
                                             reason = _failedDomainReasons[i];
                                         return "- " + _domainNames[i] + "：" +
                                                (string.IsNullOrWhiteSpace(reason) ? "返回后解析失败" : reason);
@@ -663,7 +662,7 @@ namespace Pep3IepSystem
 
                         // A failed retry with no result leaves the earlier plan and preview in
                         // place and keeps the retry button available.
-                        if (isRetryMissing && (object)_currentResult != null)
+                        if (isRetryMissing && _currentResult != null)
                         {
                             btnRetryMissing.Enabled = true;
                             lblStatus.Text = "失败环节补生成失败：" + error;
@@ -708,9 +707,9 @@ namespace Pep3IepSystem
                             _retryingDomainIndices?.Remove(idx);
                         int active  = _activeDomainIndices?.Count ?? 0;
                         int done    = _completedDomainIndices?.Count ?? 0;
-                        int retring = _retryingDomainIndices?.Count ?? 0;
-                        string label = retring > 0
-                            ? "正在重新生成（" + retring.ToString() + " 个进行中，已完成 " + done.ToString() + "/" + total.ToString() + "）"
+                        int retrying = _retryingDomainIndices?.Count ?? 0;
+                        string label = retrying > 0
+                            ? "正在重新生成（" + retrying.ToString() + " 个进行中，已完成 " + done.ToString() + "/" + total.ToString() + "）"
                             : "正在并行完成任务（" + active.ToString() + " 个进行中，已完成 "
                               + done.ToString() + "/" + total.ToString() + "）";
                         _currentDomainLabel = label;
@@ -746,7 +745,7 @@ namespace Pep3IepSystem
                     {
                         int idx = current - 1;
                         // 保存该领域实际生成字符数
-                        if ((object)_domainCharCounts != null && _domainActiveChars != null && idx < _domainActiveChars.Length)
+                        if (_domainCharCounts != null && _domainActiveChars != null && idx < _domainActiveChars.Length)
                             _domainCharCounts[idx] = _domainActiveChars[idx];
                         _activeDomainIndices?.Remove(idx);
                         _retryingDomainIndices?.Remove(idx);
@@ -754,10 +753,10 @@ namespace Pep3IepSystem
                         int done = _completedDomainIndices?.Count ?? 0;
                         int cnt  = _domainNames?.Count ?? total;
                         int active = _activeDomainIndices?.Count ?? 0;
-                        int retring = _retryingDomainIndices?.Count ?? 0;
+                        int retrying = _retryingDomainIndices?.Count ?? 0;
                         string label = active > 0
-                            ? (retring > 0
-                                ? "正在重新生成（" + retring.ToString() + " 个进行中，已完成 " + done.ToString() + "/" + cnt.ToString() + "）"
+                            ? (retrying > 0
+                                ? "正在重新生成（" + retrying.ToString() + " 个进行中，已完成 " + done.ToString() + "/" + cnt.ToString() + "）"
                                 : "正在并行完成任务（" + active.ToString() + " 个进行中，已完成 "
                                   + done.ToString() + "/" + cnt.ToString() + "）")
                             : "生成中，已完成 " + done.ToString() + "/" + cnt.ToString() + " 个任务";
@@ -775,7 +774,7 @@ namespace Pep3IepSystem
                     // null them under the writes below.
                     var activeChars = _domainActiveChars;
                     var lastUpdateTicks = _domainTokenLastUpdateTick;
-                    if ((object)activeChars == null || idx >= activeChars.Length) return;
+                    if (activeChars == null || idx >= activeChars.Length) return;
 
                     // 目标审查环节（domain 0）需去掉前置已接收字符
                     // 让进度条、已接收字符数重新从 0 记入
@@ -953,7 +952,7 @@ namespace Pep3IepSystem
                             }
 
                             // 思考结束时，目标审查环节计数器置 1，使其显示为"生成中"
-                            if ((object)_domainActiveChars != null
+                            if (_domainActiveChars != null
                                 && _domainActiveChars.Length > 0
                                 && _domainActiveChars[0] == 0)
                             {
@@ -1152,7 +1151,7 @@ namespace Pep3IepSystem
 
         private void btnExport_Click(object sender, EventArgs e)
         {
-            if ((object)_currentResult == null) return;
+            if (_currentResult == null) return;
             EnsureManagers();
             IepPlanExportOptions exportOptions = BuildExportOptions();
             // At least one section must be selected, otherwise the export would be empty.
@@ -1167,7 +1166,7 @@ namespace Pep3IepSystem
 
             // When the PDF tool is found, a PDF file is written. Otherwise the plan is rendered
             // into the preview and the print preview dialog is shown.
-            if ((object)IepPlanPdfRenderer.FindWkhtmltopdf() != null)
+            if (IepPlanPdfRenderer.FindWkhtmltopdf() != null)
             {
                 string childName = _currentRequest?.ChildProfile?.ChildName ?? "IEP计划";
                 using (SaveFileDialog sfd = new SaveFileDialog())
@@ -1190,7 +1189,7 @@ namespace Pep3IepSystem
                     // work starts. Later edits or a regeneration do not change what is exported.
                     var result  = _currentResult;
                     var request = _currentRequest;
-                    decimal zoom = NormalizePdfZoom(domaniUpdown.Value);
+                    decimal zoom = NormalizePdfZoom(nudPdfZoom.Value);
                     double pdfZoom = decimal.ToDouble(zoom);
 
                     ThreadPool.QueueUserWorkItem(_ =>
@@ -1239,7 +1238,7 @@ namespace Pep3IepSystem
 
         private void btnSavePlan_Click(object sender, EventArgs e)
         {
-            if ((object)_currentResult == null || (object)_currentRequest == null) return;
+            if (_currentResult == null || _currentRequest == null) return;
             try
             {
                 int id = _planManager.SavePlan(_currentResult, _currentRequest);
@@ -1337,8 +1336,8 @@ namespace Pep3IepSystem
             sb.Append(".foot-l{display:table-cell;font-size:12px;color:#666}.foot-r{display:table-cell;text-align:right;font-size:13px;font-weight:bold;color:#1a4fa8}");
             sb.Append("</style></head><body>");
             // Task names and failure reasons are HTML-encoded where they are inserted.
-            sb.AppendFormat("<div class='page-title'>正在生成 IEP 计划</div><div class='page-sub'>共 {0} 个任务，AI 并行完成任务（最多3个同时进行），完成后自动显示完整计划&nbsp;&nbsp;<span id='recv-chars' style='font-size:12px;color:#3a7bd5;font-weight:normal'></span></div>", (object)total);
-            sb.AppendFormat("<div class='prog-wrap'><div id='prog-fill' class='prog-fill' style='width:{0}%'></div></div>", (object)pct);
+            sb.AppendFormat("<div class='page-title'>正在生成 IEP 计划</div><div class='page-sub'>共 {0} 个任务，AI 并行完成任务（最多3个同时进行），完成后自动显示完整计划&nbsp;&nbsp;<span id='recv-chars' style='font-size:12px;color:#3a7bd5;font-weight:normal'></span></div>", total);
+            sb.AppendFormat("<div class='prog-wrap'><div id='prog-fill' class='prog-fill' style='width:{0}%'></div></div>", pct);
             sb.Append("<table>");
             if (_domainNames != null)
             {
@@ -1385,16 +1384,16 @@ namespace Pep3IepSystem
                         else
                             nameEsc += "&nbsp;&nbsp;<span id='dc-" + i.ToString() + "' style='font-size:11px;color:#b45309;font-weight:normal'></span>";
                     }
-                    else if (isFailed && (object)_domainCharCounts != null && _domainCharCounts.ContainsKey(i) && _domainCharCounts[i] > 0)
+                    else if (isFailed && _domainCharCounts != null && _domainCharCounts.ContainsKey(i) && _domainCharCounts[i] > 0)
                     {
                         nameEsc += "&nbsp;&nbsp;<span style='font-size:11px;color:#b91c1c;font-weight:normal'>"
                                    + (isQaTask ? "校验返回 " : "失败前接收 ") + _domainCharCounts[i].ToString() + " 字</span>";
                     }
-                    else if (isCompleted && (object)_domainCharCounts != null && _domainCharCounts.ContainsKey(i) && _domainCharCounts[i] > 0)
+                    else if (isCompleted && _domainCharCounts != null && _domainCharCounts.ContainsKey(i) && _domainCharCounts[i] > 0)
                     {
                         nameEsc += "&nbsp;&nbsp;<span style='font-size:11px;color:#6b9e6b;font-weight:normal'>已生成 " + _domainCharCounts[i].ToString() + " 字</span>";
                     }
-                    if (isFailed && (object)_failedDomainReasons != null && _failedDomainReasons.ContainsKey(i)
+                    if (isFailed && _failedDomainReasons != null && _failedDomainReasons.ContainsKey(i)
                         && !string.IsNullOrWhiteSpace(_failedDomainReasons[i]))
                     {
                         nameEsc += "<br><span style='font-size:11px;color:#b91c1c;font-weight:normal'>"
@@ -1402,15 +1401,15 @@ namespace Pep3IepSystem
                                    + System.Web.HttpUtility.HtmlEncode(_failedDomainReasons[i])
                                    + "</span>";
                     }
-                    sb.AppendFormat("<tr class='{0}'>", (object)trCls);
-                    sb.AppendFormat("<td class='{0}'>{1}</td>", (object)numCls, (object)numTxt);
-                    sb.AppendFormat("<td class='{0}'>{1}</td>", (object)nameCls, (object)nameEsc);
-                    sb.AppendFormat("<td class='td-tag'>{0}</td>", (object)tagTxt);
+                    sb.AppendFormat("<tr class='{0}'>", trCls);
+                    sb.AppendFormat("<td class='{0}'>{1}</td>", numCls, numTxt);
+                    sb.AppendFormat("<td class='{0}'>{1}</td>", nameCls, nameEsc);
+                    sb.AppendFormat("<td class='td-tag'>{0}</td>", tagTxt);
                     sb.Append("</tr>");
                 }
             }
             sb.Append("</table>");
-            sb.AppendFormat("<div class='footer'><div class='foot-l'>成功 {0} 个，未通过/失败 {1} 个，剩余 {2} 个</div><div class='foot-r'>{0} / {2}</div></div>", (object)success, (object)failed, (object)total);
+            sb.AppendFormat("<div class='footer'><div class='foot-l'>成功 {0} 个，未通过/失败 {1} 个，剩余 {2} 个</div><div class='foot-r'>{0} / {2}</div></div>", success, failed, total);
             sb.Append("<script>"
                       + "function updateRecvChars(n){var el=document.getElementById('recv-chars');if(el)el.innerText='已接收 '+n+' 字';}"
                       + "function updateDomainChars(idx,n){var el=document.getElementById('dc-'+idx);if(el)el.innerText='正在接收 '+n+' 字';}"
@@ -1437,7 +1436,7 @@ namespace Pep3IepSystem
         private NumericUpDown nudIndividual;
         private NumericUpDown nudGroup;
         private NumericUpDown nudMinutes;
-        private NumericUpDown domaniUpdown;
+        private NumericUpDown nudPdfZoom;
         private Button      btnGenerate;
         private Button      btnCancel;
         private Button      btnRetryMissing;
@@ -1463,7 +1462,7 @@ namespace Pep3IepSystem
             this.chkExportMonthlyPlan = new System.Windows.Forms.CheckBox();
             this.chkExportProgressSchedule = new System.Windows.Forms.CheckBox();
             this.lblPdfZoom    = new System.Windows.Forms.Label();
-            this.domaniUpdown  = new System.Windows.Forms.NumericUpDown();
+            this.nudPdfZoom  = new System.Windows.Forms.NumericUpDown();
             this.btnExport       = new System.Windows.Forms.Button();
             this.btnSavePlan     = new System.Windows.Forms.Button();
             this.lblStatus       = new System.Windows.Forms.Label();
@@ -1472,7 +1471,7 @@ namespace Pep3IepSystem
             ((System.ComponentModel.ISupportInitialize)(this.nudIndividual)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudGroup)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudMinutes)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.domaniUpdown)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudPdfZoom)).BeginInit();
             this.SuspendLayout();
             // pnlTop
             this.pnlTop.Controls.Add(this.lblPlanInfo);
@@ -1489,7 +1488,7 @@ namespace Pep3IepSystem
             this.pnlTop.Controls.Add(this.chkExportMonthlyPlan);
             this.pnlTop.Controls.Add(this.chkExportProgressSchedule);
             this.pnlTop.Controls.Add(this.lblPdfZoom);
-            this.pnlTop.Controls.Add(this.domaniUpdown);
+            this.pnlTop.Controls.Add(this.nudPdfZoom);
             this.pnlTop.Controls.Add(this.btnExport);
             this.pnlTop.Controls.Add(this.btnSavePlan);
             this.pnlTop.Controls.Add(this.lblStatus);
@@ -1613,17 +1612,17 @@ namespace Pep3IepSystem
             this.lblPdfZoom.Size      = new System.Drawing.Size(53, 12);
             this.lblPdfZoom.TabIndex  = 13;
             this.lblPdfZoom.Text      = "字体缩放";
-            // domaniUpdown
-            this.domaniUpdown.DecimalPlaces = 1;
-            this.domaniUpdown.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
-            this.domaniUpdown.Location = new System.Drawing.Point(1031, 43);
-            this.domaniUpdown.Maximum = new decimal(new int[] { 4, 0, 0, 0 });
-            this.domaniUpdown.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.domaniUpdown.Name = "domaniUpdown";
-            this.domaniUpdown.Size = new System.Drawing.Size(57, 21);
-            this.domaniUpdown.TabIndex = 14;
-            this.domaniUpdown.Value = new decimal(new int[] { 13, 0, 0, 65536 });
-            this.domaniUpdown.ValueChanged += new System.EventHandler(this.domaniUpdown_ValueChanged);
+            // nudPdfZoom
+            this.nudPdfZoom.DecimalPlaces = 1;
+            this.nudPdfZoom.Increment = new decimal(new int[] { 1, 0, 0, 65536 });
+            this.nudPdfZoom.Location = new System.Drawing.Point(1031, 43);
+            this.nudPdfZoom.Maximum = new decimal(new int[] { 4, 0, 0, 0 });
+            this.nudPdfZoom.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.nudPdfZoom.Name = "nudPdfZoom";
+            this.nudPdfZoom.Size = new System.Drawing.Size(57, 21);
+            this.nudPdfZoom.TabIndex = 14;
+            this.nudPdfZoom.Value = new decimal(new int[] { 13, 0, 0, 65536 });
+            this.nudPdfZoom.ValueChanged += new System.EventHandler(this.domaniUpdown_ValueChanged);
             // btnExport
             this.btnExport.Enabled  = false;
             this.btnExport.Location = new System.Drawing.Point(757, 6);
@@ -1673,7 +1672,7 @@ namespace Pep3IepSystem
             ((System.ComponentModel.ISupportInitialize)(this.nudIndividual)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudGroup)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudMinutes)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.domaniUpdown)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudPdfZoom)).EndInit();
             this.ResumeLayout(false);
         }
     }

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using System.IO.Compression;
 using System.Reflection;
 using Models;
 using BLL;
