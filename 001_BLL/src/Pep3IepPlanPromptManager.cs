@@ -64,7 +64,7 @@ namespace BLL
         }
 
         /// <summary>
-        /// 阶段一：仅串联 system + context + 目标审查规则 + 输出结构，以 IEP_GOAL_REVIEW 模板驱动目标审查稿。
+        /// 仅串联 system + context + 目标审查规则 + 输出结构，以 IEP_GOAL_REVIEW 模板驱动目标审查稿。
         /// </summary>
         public void RenderGoalReview(AIPlanPromptTemplate template, Pep3IepPlanGenerateRequest request, out string systemMsg, out string userMsg)
         {
@@ -81,7 +81,7 @@ namespace BLL
         }
 
         /// <summary>
-        /// 阶段一补：仅串联 system + context + 训练建议专项规则 + 输出结构，以 IEP_ADVICE 模板驱动建议审查稿。
+        /// 仅串联 system + context + 训练建议专项规则 + 输出结构，以 IEP_ADVICE 模板驱动建议审查稿。
         /// </summary>
         public void RenderAdvice(AIPlanPromptTemplate template, Pep3IepPlanGenerateRequest request, out string systemMsg, out string userMsg, string goalReviewSummaryJson = null)
         {
