@@ -124,7 +124,7 @@ namespace Pep3IepSystem
             _loadingPdfZoom = true;
             try
             {
-                decimal defaultZoom = NormalizePdfZoom(1.3M);
+                decimal defaultZoom = NormalizePdfZoom((decimal)IepPlanPdfRenderer.DefaultPdfZoom);
                 decimal savedZoom = LoadPdfZoomFromRegistry(defaultZoom);
                 nudPdfZoom.Value = savedZoom;
             }
