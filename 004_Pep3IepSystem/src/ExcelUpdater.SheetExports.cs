@@ -62,17 +62,8 @@ namespace Pep3IepSystem
             finally
             {
                 // Close the workbook and quit Excel before releasing the COM references, on failure
-                // too. The collect and finalizer wait then let the hidden Excel process exit.
-                if (workbook != null) workbook.Close(false);
-                excelApp.Quit();
-                if (worksheet != null) Marshal.ReleaseComObject(worksheet);
-                if (workbook != null) Marshal.ReleaseComObject(workbook);
-                Marshal.ReleaseComObject(excelApp);
-                worksheet = null;
-                workbook = null;
-                excelApp = null;
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
+                // too.
+                CloseAndRelease(excelApp, workbook, worksheet);
             }
         }
 
@@ -308,21 +299,23 @@ namespace Pep3IepSystem
             {
                 // Runs on failure too, so the hidden Excel process is shut down. Close(false)
                 // drops the changes, so the template file is never changed.
-                if (workbook != null)
-                {
-                    workbook.Close(false);
-                }
-                if (excelApp != null)
-                {
-                    excelApp.Quit();
-                }
-                if (worksheet != null) Marshal.ReleaseComObject(worksheet);
-                if (workbook != null) Marshal.ReleaseComObject(workbook);
-                if (excelApp != null) Marshal.ReleaseComObject(excelApp);
-
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
+                CloseAndRelease(excelApp, workbook, worksheet);
             }
+        }
+
+        /// <summary>
+        /// Closes the workbook without saving, quits Excel and releases the COM references. The
+        /// collect and finalizer wait then let the hidden Excel process exit.
+        /// </summary>
+        private static void CloseAndRelease(Excel.Application excelApp, Excel.Workbook workbook, Excel.Worksheet worksheet)
+        {
+            if (workbook != null) workbook.Close(false);
+            if (excelApp != null) excelApp.Quit();
+            if (worksheet != null) Marshal.ReleaseComObject(worksheet);
+            if (workbook != null) Marshal.ReleaseComObject(workbook);
+            if (excelApp != null) Marshal.ReleaseComObject(excelApp);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
          
         /// <summary>
